@@ -1,0 +1,71 @@
+using System.IO;
+using System.Runtime.Serialization.Json;
+using System.Text;
+using System.Security.AccessControl;
+using System.Security.Principal;
+
+namespace JsonParser
+{
+    public abstract class JsonSerializable<T>
+    {
+        public static void Serialize(T serliazableObject, ref string jsonString)
+        {
+            using (MemoryStream stream1 = new MemoryStream())
+            {
+                DataContractJsonSerializer jsonSerializer = new
+                DataContractJsonSerializer(typeof(T));
+                jsonSerializer.WriteObject(stream1, serliazableObject);
+                byte[] jsonBytes = stream1.ToArray();
+                jsonString = Encoding.UTF8.GetString(jsonBytes, 0, jsonBytes.Length);
+            }
+        }
+
+        public static void Deserialize(ref T deserliazableObject, string jsonString)
+        {
+            using (MemoryStream stream1 = new
+            MemoryStream(Encoding.UTF8.GetBytes(jsonString)))
+            {
+                DataContractJsonSerializer jsonSerializer = new
+                DataContractJsonSerializer(typeof(T));
+                deserliazableObject = (T)jsonSerializer.ReadObject(stream1);
+            }
+        }
+
+        public static void FileSerialize(T serliazableObject, string filePath)
+        {
+            // Grant permission to all users
+            FileSecurity fSecurity = new FileSecurity();
+            SecurityIdentifier everyoneSID = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+            FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(everyoneSID,
+                                                                                 FileSystemRights.Modify,
+                                                                                 AccessControlType.Allow);
+            fSecurity.AddAccessRule(fileSystemAccessRule);
+            
+            using (FileStream fOut = new FileStream(filePath, FileMode.Create, FileSystemRights.Modify, FileShare.None, 8, FileOptions.None, fSecurity))
+            {
+                {
+                   
+                    MemoryStream outPutMemoryStream = new MemoryStream();
+                    DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(T));
+                    jsonSerializer.WriteObject(fOut, serliazableObject);
+
+                    byte[] outPutByte = outPutMemoryStream.ToArray();
+
+                    fOut.Write(outPutByte, 0, outPutByte.Length);
+                }
+            }
+        }
+
+        public static void FileDeserialize(ref T deserliazableObject, string filePath)
+        {
+            if (File.Exists(filePath))
+            {
+                using (FileStream fIn = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(T));
+                    deserliazableObject = (T)jsonSerializer.ReadObject(fIn);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
+{
+    /// <summary>
+    /// Type and member names form the serialized contract, so renaming any of them breaks exchange
+    /// with the other side.
+    /// </summary>
+    [DataContract]
+    public class BootConfigEmumerate
+    {
+        [DataMember]
+        public int BootConfigInstance { get; set; }
+
+        [DataMember]
+        public string BootConfigName { get; set; }
+
+        [DataMember]
+        public bool BootConfigIsDefault { get; set; }
+
+        [DataMember]
+        public bool BootConfigIsCurrent { get; set; }
+
+        [DataMember]
+        public int BootConfigIsNext { get; set; }
+
+        [DataMember]
+        public List<string> BootDevices { get; set; }
+
+    }
+
+    [DataContract]
+    class BootStateRequest
+    {
+        [DataMember]
+        public int ResourceID { get; set; }     
+    }
+    [DataContract]
+    class BootChagneRequest
+    {
+        [DataMember]
+        public int ResourceID { get; set; }
+
+        /// <summary>
+        /// A public field is serialized like the properties.
+        /// </summary>
+        [DataMember]
+        public  BootConfigEmumerate BootInstance;
+        /// <summary>
+        /// DataContractSerializer does not run this constructor when deserializing, so a received
+        /// request keeps BootInstance null if the member is absent.
+        /// </summary>
+        public BootChagneRequest()
+        {
+            this.BootInstance = new BootConfigEmumerate();
+        }
+    }
+
+}
