@@ -4,11 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
-using Microsoft.ConfigurationManagement.AdminConsole.DialogFramework;
 
-using Microsoft.ConfigurationManagement.Utilities.Win32;
-using Microsoft.ConfigurationManagement.Wql.Client;
-using Microsoft.ConfigurationManagement.Wql.Objects;
 using Microsoft.Win32;
 
 namespace DashUI

@@ -1,9 +1,6 @@
 using DashUI;
-using DashUI.Helpers;
 using DashUI.Properties;
 using Microsoft.ConfigurationManagement.ManagementProvider;
-using Microsoft.ConfigurationManagement.SMSProvider.WqlQueryEngine;
-using Microsoft.ConfigurationManagement.SMSProvider.WqlQueryEngine.WqlResultObject;
 using System.Security.Principal;
 using System.DirectoryServices.AccountManagement;
 
@@ -15,21 +12,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     using System.Threading;
     using System.Windows.Forms;
     using Microsoft.ConfigurationManagement.ManagementProvider.WqlQueryEngine;
-    using Microsoft.ConfigurationManagement.ManagementProvider.DialogEngineIntegration;
     using System.Reflection;
     using System.Linq;
-    using Microsoft.ConfigurationManagement.ManagementProvider.Administration;
-    using static DashUI.Enums;
     using System.Drawing;
 
-    /// <summary>
-    /// These delegates wrap parameterless or single-argument UI updates so that the worker threads
-    /// can marshal them to the UI thread with Control.Invoke.
-    /// </summary>
-    public delegate void UpdateUIWithStringParameter(string value);
-    public delegate void UpdateUIWhenProcessingDone();
-    public delegate void UpdateUIWhileProcessing();
-    public delegate void UpdateUIwithBoolParameter(bool value);
 
     public partial class BootConfiguration : SmsCustomDialog
     {
@@ -799,7 +785,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             try
             {
                 this.Text = utils.Localize("grpbxbootconfig") + " '" + utils.SystemName + "'";
-                utils.LogWindowStateMessage(this.Title, Enums.WindowStatus.Opened);
+                utils.LogWindowStateMessage(this.Title, WindowStatus.Opened);
                 HideControls();
                 btncancel.Enabled = false;
                 busyImage.Visible = true;

@@ -8,9 +8,7 @@ using System.Reflection;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
-using AdminUI.WqlQueryEngine;
 using Microsoft.ConfigurationManagement.AdminConsole;
-using Microsoft.ConfigurationManagement.AdminConsole.DialogBoxCommon;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.ConfigurationManagement.ManagementProvider.WqlQueryEngine;
 

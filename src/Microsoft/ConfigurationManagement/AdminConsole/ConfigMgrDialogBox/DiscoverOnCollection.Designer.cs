@@ -1,6 +1,5 @@
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.ConfigurationManagement.AdminConsole;
-using Microsoft.ConfigurationManagement.AdminConsole.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 using Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox;
-using Microsoft.SystemsManagementServer.UserInterface;
 using System.Threading;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.ConfigurationManagement.DialogFramework;
 
 namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 {

@@ -66,21 +66,21 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         // Clears any status or error text before the request is sent; the busy
                         // image stays visible until the reply is handled.
                         gbInventory.Invoke(new UpdateUIWhenProcessingDone(HideLabel));
-                        string[] res = this.sendInventoryCommand("Inventory-System", this.utils.ResourceID);
+                        string[] res = this.sendInventoryCommand("Inventory-System", utils.ResourceID);
 
                         // The success test is left to utils, which also accepts a null response;
                         // the null case is handled in the else branch.
                         if (utils.IsQueryExcutedSuccessfully(res))
                         {
-                            string logMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory on the device <" + this.utils.SystemName + ">.";
-                            this.utils.LogToConsole(Eventss.Info, logMsg);
+                            string logMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory on the device <" + utils.SystemName + ">.";
+                            utils.LogToConsole(Eventss.Info, logMsg);
                             this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.HideImage));
                             this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.ShowSuccessMsg));
                         }
                         else
                         {
-                            string logwarningMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory failed on the device <" + this.utils.SystemName + ">.";
-                            this.utils.LogToConsole(Eventss.Error, logwarningMsg);
+                            string logwarningMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory failed on the device <" + utils.SystemName + ">.";
+                            utils.LogToConsole(Eventss.Error, logwarningMsg);
 
                             if (res != null)
                             {
@@ -114,7 +114,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                     if (queryRes == -1)
                     {
-                        string msg = this.utils.Localize("Title_Inventory") + " " + this.utils.Localize("ConnectionFailError") ;
+                        string msg = utils.Localize("Title_Inventory") + " " + utils.Localize("ConnectionFailError") ;
                         if (this.InvokeRequired)
                         {
                             this.gbInventory.Invoke(new UpdateUIWithStringParameter(this.ConnectionFailError), new object[] { msg });
@@ -196,7 +196,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private void SetError()
         {
             this.lblError.ForeColor = Color.Red;
-            this.lblError.Text = this.utils.Localize("lblInventoryFailedOn") + " '" + this.utils.SystemName + "'.";
+            this.lblError.Text = utils.Localize("lblInventoryFailedOn") + " '" + utils.SystemName + "'.";
             this.lblError.Visible = true;
             utils.LogMessage(MessageType.Error, this.lblError.Text);
         }

@@ -206,15 +206,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 
                 user.CollectionName = utils.GetCollectionName();
                 user.RoleIdentifier = (uint)role;
-                JsonParser.JsonSerializable<DomainUser>.Serialize(user, out userIsAuthorized[1]);
-                string[] answer = utils.RequestOneOfSiteServerProvider(ref userIsAuthorized, out error);
+                JsonParser.JsonSerializable<DomainUser>.Serialize(user, ref userIsAuthorized[1]);
+                string[] answer = utils.RequestOneOfSiteServerProvider(ref userIsAuthorized, ref error);
                 // A reply counts only if it reports success and carries a JSON payload in the
                 // second slot; otherwise the next role is tried.
                 if (utils.IsQueryExcutedSuccessfully(answer) && answer.Length > 1)
                 {
                     // The reply overwrites the request object, so Authorized comes from the
                     // server, not from the constructor default.
-                    JsonParser.JsonSerializable<DomainUser>.Deserialize(out user, answer[1]);
+                    JsonParser.JsonSerializable<DomainUser>.Deserialize(ref user, answer[1]);
                     if (user.Authorized)
                     {
                         userHasAccess = true;

@@ -1,5 +1,4 @@
 using Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox;
-using Microsoft.ConfigurationManagement.AdminConsole.WqlQueryEngine;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -2464,7 +2464,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-                //Set security setting for this file
+                //Set security setting for this file where the platform has ACLs (Mono has none)
+
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+
+                {
 
                 FileSecurity fs = File.GetAccessControl(LOGFILEPATH);
 
@@ -2477,6 +2481,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
                 File.SetAccessControl(LOGFILEPATH, fs);
+
+                }
 
             }
 

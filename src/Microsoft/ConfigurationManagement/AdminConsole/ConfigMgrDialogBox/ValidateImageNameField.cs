@@ -1,0 +1,12 @@
+namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
+{
+    /// <summary>
+    /// Results of utils.IsValidImageName.
+    /// </summary>
+    public enum ValidateImageNameField
+    {
+        VALID,
+        INVALID_CHARACTERS,
+        INVALID_LENGTH
+    }
+}

@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds the plug-in and the console stand-in if needed, then opens one of the plug-in's dialogs
+# as the console would:  ./start.sh DIALOG [Property=Value ...]
+# The stand-ins work on .run/data.json, a copy of stubs/data.json made on the first start
+# (delete it to start over).
+set -e
+root=$(cd "$(dirname "$0")" && pwd)
+run="$root/.run"
+dotnet build "$root/src/DashUI.csproj" -v q --nologo >/dev/null
+mkdir -p "$run/amps"
+[ -f "$run/data.json" ] || cp "$root/stubs/data.json" "$run/data.json"
+export DASH_STUB_DATA="$run/data.json"
+export AMPS_INSTALL_DIR="$run/amps/"
+export USERDNSDOMAIN="${USERDNSDOMAIN:-lab.local}"
+exec mono "$root/src/bin/Debug/net48/ConsoleHost.exe" "$@"

@@ -1,0 +1,90 @@
+// Stand-in for the DASH provider on the site server (the DASHService WMI class): one handler per
+// command that the plug-in sends as string[] { command, json... }. Every reply is
+// string[] { AMPSError json, item json... } over the machines and tables of the data file.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ConsoleHost
+{
+    public static class DashProvider
+    {
+        private delegate string[] Handler(JObject data, JObject request, string[] raw);
+
+        private static readonly Dictionary<string, Handler> handlers = new Dictionary<string, Handler>
+        {
+            { "User-IsAuthorized", IsAuthorized },
+            { "Log-SCCMStatus", LogStatus },
+            { "Discover-System", DiscoverSystem },
+        };
+
+        public static string[] Request(string[] request)
+        {
+            Handler handler;
+            if (request == null || request.Length == 0 || !handlers.TryGetValue(request[0], out handler))
+            {
+                return Fail("Unknown command " + (request != null && request.Length > 0 ? request[0] : ""));
+            }
+            JObject body = request.Length > 1 && request[1] != null ? JObject.Parse(request[1]) : new JObject();
+            return DataFile.Change(data => handler(data, body, request));
+        }
+
+        internal static string[] Reply(params JToken[] items)
+        {
+            return new[] { Error(0, null) }.Concat(items.Select(i => i.ToString(Formatting.None))).ToArray();
+        }
+
+        internal static string[] Fail(string message)
+        {
+            return new[] { Error(1, message) };
+        }
+
+        private static string Error(int code, string message)
+        {
+            return new JObject { { "ErrorCode", code }, { "ErrorMessage", message } }.ToString(Formatting.None);
+        }
+
+        internal static JObject System(JObject data, JToken resourceID)
+        {
+            return DataFile.Table(data, "Systems").OfType<JObject>().FirstOrDefault(s => (long)s["ResourceID"] == (long)resourceID);
+        }
+
+        /// <summary>Authorized when the admin with that SID holds the role and has the collection in scope.</summary>
+        private static string[] IsAuthorized(JObject data, JObject user, string[] raw)
+        {
+            user["Authorized"] = DataFile.Table(data, "SMS_Admin").Any(a =>
+                (string)a["AdminSid"] == (string)user["UserSID"]
+                && (a["Roles"] ?? new JArray()).Any(r => (long)r == (long)user["RoleIdentifier"])
+                && (a["CollectionNames"] ?? new JArray()).Any(c => (string)c == (string)user["CollectionName"]));
+            return Reply(user);
+        }
+
+        private static string[] LogStatus(JObject data, JObject log, string[] raw)
+        {
+            DataFile.Table(data, "StatusMessages").Add(log);
+            return Reply();
+        }
+
+        /// <summary>The device's DASH profile; its SMS_R_DASHSystems_2_0_0 row is written too.</summary>
+        private static string[] DiscoverSystem(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            if (system == null)
+            {
+                return Fail("Device " + request["ResourceID"] + " is not known.");
+            }
+            JObject response = (JObject)(system["DASH"] ?? new JObject { { "DASHCapable", 0 } }).DeepClone();
+            if ((bool?)system["Unowned"] == true)
+            {
+                response["DASHCapable"] = 2;
+            }
+            response["Hostname"] = system["Hostname"];
+            JArray table = DataFile.Table(data, "SMS_R_DASHSystems_2_0_0");
+            table.Where(r => (long)r["SystemID"] == (long)system["ResourceID"]).ToList().ForEach(r => r.Remove());
+            table.Add(new JObject { { "SystemID", system["ResourceID"] }, { "DASHCapable", response["DASHCapable"] } });
+            return Reply(response);
+        }
+    }
+}

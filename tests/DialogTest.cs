@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ConsoleHost;
+using Microsoft.ConfigurationManagement.AdminConsole;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DashUI.Tests
+{
+    /// <summary>
+    /// Drives dialogs as the console does, each test on its own copy of the stand-ins' data file.
+    /// </summary>
+    public abstract class DialogTest : IDisposable
+    {
+        protected readonly string DataPath = Path.GetTempFileName();
+
+        protected DialogTest()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), DataPath, true);
+            Environment.SetEnvironmentVariable("DASH_STUB_DATA", DataPath);
+        }
+
+        protected static JObject Data
+        {
+            get { return DataFile.Read(); }
+        }
+
+        protected static void EditData(Action<JObject> change)
+        {
+            DataFile.Change(data => { change(data); return true; });
+        }
+
+        protected static T Open<T>(params string[] properties) where T : SmsCustomDialog, new()
+        {
+            T dialog = new T();
+            dialog.Initialize(typeof(T).Assembly, new SmsFormData(), Program.CreatePageData(properties));
+            dialog.Show();
+            return dialog;
+        }
+
+        /// <summary>Pumps the dialog's messages until the condition holds.</summary>
+        protected static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        protected static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            File.Delete(DataPath);
+        }
+    }
+}
