@@ -18,6 +18,8 @@ namespace ConsoleHost
             { "User-IsAuthorized", IsAuthorized },
             { "Log-SCCMStatus", LogStatus },
             { "Discover-System", DiscoverSystem },
+            { "Discover-Collection", DiscoverCollection },
+            { "SetScheduledTask", SetScheduledTask },
         };
 
         public static string[] Request(string[] request)
@@ -75,6 +77,11 @@ namespace ConsoleHost
             {
                 return Fail("Device " + request["ResourceID"] + " is not known.");
             }
+            return Reply(Discover(data, system));
+        }
+
+        private static JObject Discover(JObject data, JObject system)
+        {
             JObject response = (JObject)(system["DASH"] ?? new JObject { { "DASHCapable", 0 } }).DeepClone();
             if ((bool?)system["Unowned"] == true)
             {
@@ -84,7 +91,38 @@ namespace ConsoleHost
             JArray table = DataFile.Table(data, "SMS_R_DASHSystems_2_0_0");
             table.Where(r => (long)r["SystemID"] == (long)system["ResourceID"]).ToList().ForEach(r => r.Remove());
             table.Add(new JObject { { "SystemID", system["ResourceID"] }, { "DASHCapable", response["DASHCapable"] } });
-            return Reply(response);
+            return response;
+        }
+
+        /// <summary>Discovers every member of the collection as Discover-System does.</summary>
+        private static string[] DiscoverCollection(JObject data, JObject request, string[] raw)
+        {
+            JToken collection = DataFile.Table(data, "SMS_Collection").FirstOrDefault(c => (string)c["CollectionID"] == (string)request["CollectionID"]);
+            if (collection == null)
+            {
+                return Fail("Collection " + request["CollectionID"] + " is not known.");
+            }
+            foreach (JToken member in collection["Members"] ?? new JArray())
+            {
+                JObject system = System(data, member);
+                if (system != null)
+                {
+                    Discover(data, system);
+                }
+            }
+            return Reply();
+        }
+
+        /// <summary>Stores the task (raw[1]) with its parameter (raw[2]), enabled, with a new TaskID.</summary>
+        private static string[] SetScheduledTask(JObject data, JObject task, string[] raw)
+        {
+            JArray tasks = DataFile.Table(data, "ScheduledTasks");
+            task["TaskID"] = tasks.Select(t => (int)t["TaskID"]).DefaultIfEmpty(0).Max() + 1;
+            task["Status"] = 1;
+            task["TaskParam"] = raw.Length > 2 ? raw[2] : null;
+            Scheduler.Update(task, DateTime.Now);
+            tasks.Add(task);
+            return Reply();
         }
     }
 }

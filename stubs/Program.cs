@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.ConfigurationManagement.AdminConsole;
+using Microsoft.ConfigurationManagement.AdminConsole.Schema;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.ConfigurationManagement.ManagementProvider.WqlQueryEngine;
 using Newtonsoft.Json.Linq;
@@ -28,10 +29,33 @@ namespace ConsoleHost
             }
             Assembly plugin = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DashUI.dll"));
             SmsPageData pageData = CreatePageData(args.Skip(1).ToArray());
+            if (!IsActionVisible(plugin, args[0], pageData))
+            {
+                string message = args[0] + ": " + pageData.SelectedObject.DisplayString + " is not DASH capable; the console does not offer this action for it.";
+                Console.Error.WriteLine(message);
+                MessageBox.Show(message, args[0]);
+                return 1;
+            }
             SmsCustomDialog dialog = (SmsCustomDialog)Activator.CreateInstance(plugin.GetType(DialogNamespace + args[0], true));
             dialog.Initialize(plugin, new SmsFormData(), pageData);
             Application.Run(dialog);
             return 0;
+        }
+
+        /// <summary>
+        /// The console's visibility condition for the plug-in's actions on a device or a
+        /// collection, but for the two Discover actions: DashCapable says whether it shows.
+        /// </summary>
+        public static bool IsActionVisible(Assembly plugin, string dialog, SmsPageData pageData)
+        {
+            string condition = pageData.SelectedObject.ObjectClass == "SMS_Collection" ? "isDashCapableCollection"
+                : pageData.SelectedObject.ObjectClass == "SMS_R_System" ? "isDashCapableSystem" : null;
+            if (condition == null || dialog == "DiscoverSystem" || dialog == "DiscoverOnCollection")
+            {
+                return true;
+            }
+            MethodInfo method = plugin.GetType(DialogNamespace + "DashCapable", true).GetMethod(condition);
+            return (bool)method.Invoke(null, new object[] { null, pageData.ScopeNode, new ActionDescription { DialogName = dialog }, pageData.SelectedObject });
         }
 
         /// <summary>

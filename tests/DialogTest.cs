@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using ConsoleHost;
 using Microsoft.ConfigurationManagement.AdminConsole;
 using Newtonsoft.Json.Linq;
@@ -54,6 +55,22 @@ namespace DashUI.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>Once a form of type T shows (a modal one included), acts on it from its message loop.</summary>
+        protected static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
         }
 
         protected static T Find<T>(Control root, string name) where T : Control
