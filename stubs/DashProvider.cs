@@ -20,6 +20,8 @@ namespace ConsoleHost
             { "Discover-System", DiscoverSystem },
             { "Discover-Collection", DiscoverCollection },
             { "SetScheduledTask", SetScheduledTask },
+            { "GetScheduledTasks", GetScheduledTasks },
+            { "ModifyScheduledTask", ModifyScheduledTask },
         };
 
         public static string[] Request(string[] request)
@@ -122,6 +124,44 @@ namespace ConsoleHost
             task["TaskParam"] = raw.Length > 2 ? raw[2] : null;
             Scheduler.Update(task, DateTime.Now);
             tasks.Add(task);
+            return Reply();
+        }
+    
+        /// <summary>Every stored task (Status 0 disabled, 1 enabled, 2 expired, 3 deleted).</summary>
+        private static string[] GetScheduledTasks(JObject data, JObject request, string[] raw)
+        {
+            JArray tasks = DataFile.Table(data, "ScheduledTasks");
+            foreach (JObject task in tasks)
+            {
+                Scheduler.Update(task, DateTime.Now);
+            }
+            return Reply(tasks.ToArray());
+        }
+
+        /// <summary>operation 0 disables, 1 enables, 2 deletes the task.</summary>
+        private static string[] ModifyScheduledTask(JObject data, JObject request, string[] raw)
+        {
+            JObject task = DataFile.Table(data, "ScheduledTasks").OfType<JObject>().FirstOrDefault(t => (int)t["TaskID"] == (int)request["TaskID"]);
+            if (task == null)
+            {
+                return Fail("Scheduled task " + request["TaskID"] + " is not known.");
+            }
+            switch ((int)request["operation"])
+            {
+                case 0:
+                    task["Status"] = 0;
+                    task["NextRunTime"] = "";
+                    break;
+                case 1:
+                    task["Status"] = 1;
+                    Scheduler.Update(task, DateTime.Now);
+                    break;
+                case 2:
+                    task.Remove();
+                    break;
+                default:
+                    return Fail("Unknown operation " + request["operation"] + ".");
+            }
             return Reply();
         }
     }

@@ -75,7 +75,7 @@ namespace ConsoleHost
                 selected.PropertyList[property.Substring(0, eq)] = property.Substring(eq + 1);
             }
             JArray collections = DataFile.Table(data, "SMS_Collection");
-            string scope = "Site";
+            string scope = (string)data["Site"]["Name"];
             string value;
             if (selected.PropertyList.TryGetValue("CollectionID", out value))
             {

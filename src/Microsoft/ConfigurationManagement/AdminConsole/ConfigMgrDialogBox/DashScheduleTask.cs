@@ -302,17 +302,17 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     //fill status column.
                     if (scheduleTask.Status == 0)
                     {
-                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = "Disabled";
+                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = utils.Localize("DASHDesabled");
                         dgPSR.Rows[rowNum].Cells["clmEnable"].Value = Resources.disable;
                     }
                     else if (scheduleTask.Status == 1)
                     {
-                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = "Enabled";
+                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = utils.Localize("DASHEnabled");
                         dgPSR.Rows[rowNum].Cells["clmEnable"].Value = Resources.enable;
                     }
                     else if (scheduleTask.Status == 2)
                     {
-                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = "Expired";
+                        dgPSR.Rows[rowNum].Cells["clmStatus"].Value = utils.Localize("DASHExpired");
                         // An expired task's toggle cell is read-only and gets the expired image,
                         // so it cannot be switched.
                         dgPSR.Rows[rowNum].Cells["clmEnable"].ReadOnly = true;
