@@ -22,6 +22,10 @@ namespace ConsoleHost
             { "SetScheduledTask", SetScheduledTask },
             { "GetScheduledTasks", GetScheduledTasks },
             { "ModifyScheduledTask", ModifyScheduledTask },
+            { "BootStatus-System", BootStatus },
+            { "BootChange-System", BootChange },
+            { "BootChange-IsDefault", BootChange },
+            { "BootChange-IsNext", BootChange },
         };
 
         public static string[] Request(string[] request)
@@ -161,6 +165,46 @@ namespace ConsoleHost
                     break;
                 default:
                     return Fail("Unknown operation " + request["operation"] + ".");
+            }
+            return Reply();
+        }
+    
+        /// <summary>One BootConfigEmumerate per boot configuration of the device.</summary>
+        private static string[] BootStatus(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system["BootConfigurations"] ?? new JArray()).ToArray());
+        }
+
+        /// <summary>
+        /// BootChange-System sets the configuration's order, BootChange-IsDefault makes it the
+        /// default (or not), BootChange-IsNext stores its next flag (1 next, 3 next single use, 2 not).
+        /// </summary>
+        private static string[] BootChange(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            JToken instance = request["BootInstance"];
+            JArray configurations = system == null ? new JArray() : (JArray)(system["BootConfigurations"] ?? new JArray());
+            JToken configuration = configurations.FirstOrDefault(c => (int)c["BootConfigInstance"] == (int)instance["BootConfigInstance"]);
+            if (configuration == null)
+            {
+                return Fail("Boot configuration " + instance["BootConfigInstance"] + " is not on device " + request["ResourceID"] + ".");
+            }
+            switch (raw[0])
+            {
+                case "BootChange-System":
+                    configuration["BootDevices"] = instance["BootDevices"];
+                    break;
+                case "BootChange-IsDefault":
+                    foreach (JToken other in configurations)
+                    {
+                        other["BootConfigIsDefault"] = other == configuration ? (bool)instance["BootConfigIsDefault"] : (bool)other["BootConfigIsDefault"] && !(bool)instance["BootConfigIsDefault"];
+                    }
+                    break;
+                default:
+                    configuration["BootConfigIsNext"] = instance["BootConfigIsNext"];
+                    break;
             }
             return Reply();
         }
