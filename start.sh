@@ -7,9 +7,13 @@ set -e
 root=$(cd "$(dirname "$0")" && pwd)
 run="$root/.run"
 dotnet build "$root/src/DashUI.csproj" -v q --nologo >/dev/null
-mkdir -p "$run/amps"
+mkdir -p "$run/amps/bin/ui" "$run/amps/certs" "$run/kvmviewer"
+install -m 755 "$root/stubs/kvm-viewer.sh" "$run/amps/bin/ui/AMDKVMConnect.exe"
+install -m 755 "$root/stubs/kvm-viewer.sh" "$run/kvmviewer/AMDKVMViewer.exe"
+touch "$run/amps/certs/KVMSSHKey" "$run/amps/certs/consolecert.pem" "$run/amps/certs/acmscert.pem"
 [ -f "$run/data.json" ] || cp "$root/stubs/data.json" "$run/data.json"
 export DASH_STUB_DATA="$run/data.json"
 export AMPS_INSTALL_DIR="$run/amps/"
+export AMDKVMViewer_64="$run/kvmviewer"
 export USERDNSDOMAIN="${USERDNSDOMAIN:-lab.local}"
 exec mono "$root/src/bin/Debug/net48/ConsoleHost.exe" "$@"

@@ -26,6 +26,11 @@ namespace ConsoleHost
             { "BootChange-System", BootChange },
             { "BootChange-IsDefault", BootChange },
             { "BootChange-IsNext", BootChange },
+            { "KVMREnumerate-System", KvmEnumerate },
+            { "KVMRStart-System", KvmStart },
+            { "KVMRDisable-System", KvmStart },
+            { "IPInterfaceEnumerate", IPInterfaces },
+            { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
         };
 
         public static string[] Request(string[] request)
@@ -207,6 +212,43 @@ namespace ConsoleHost
                     break;
             }
             return Reply();
+        }
+    
+        private static readonly string[] addressFields = { "RedirectionInstance", "RedirectionName", "RedirectionSAPName", "RedirectionProtocol", "MaxCurrentEnabledSAPs", "SharingMode", "RedirectionStatus", "RedirectionSupportedModes" };
+
+        /// <summary>One Address per KVM redirection service of the device.</summary>
+        private static string[] KvmEnumerate(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system["KVMServices"] ?? new JArray()).Select(k => (JToken)new JObject(addressFields.Select(f => new JProperty(f, k[f])))).ToArray());
+        }
+
+        /// <summary>KVMRStart-System enables the service and names its viewer; KVMRDisable-System disables it.</summary>
+        private static string[] KvmStart(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            JToken service = system == null ? null : (system["KVMServices"] ?? new JArray()).FirstOrDefault(k => (int)k["RedirectionInstance"] == (int)request["RedirectionInstance"]);
+            if (service == null)
+            {
+                return Fail("KVM redirection service " + request["RedirectionInstance"] + " is not on device " + request["ResourceID"] + ".");
+            }
+            bool start = raw[0] == "KVMRStart-System";
+            service["RedirectionStatus"] = start ? "Enabled" : "Disabled";
+            return !start ? Reply() : Reply(new JObject
+            {
+                { "Hostname", system["Hostname"] },
+                { "RedirectionPort", service["Port"] },
+                { "RedirectionProtocol", service["RedirectionProtocol"] },
+                { "ExecutableName", service["ExecutableName"] },
+            });
+        }
+
+        private static string[] IPInterfaces(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system["IPInterfaces"] ?? new JArray()).ToArray());
         }
     }
 }

@@ -27,6 +27,7 @@ namespace DashUI.Tests
         [Fact]
         public void DiscoversEveryMemberNow()
         {
+            EditData(d => d["SMS_R_DASHSystems_2_0_0"] = new JArray());
             Assert.Equal("Discovery operation has been initiated successfully.", Apply(OpenOnDashLab()));
             Assert.Equal(new[] { 16777220, 16777221 }, Data["SMS_R_DASHSystems_2_0_0"].Select(r => (int)r["SystemID"]).OrderBy(id => id));
         }
@@ -57,7 +58,7 @@ namespace DashUI.Tests
             Assert.Equal(description, (string)task["ScheduleDescription"]);
             Assert.Equal(1, (int)task["Status"]);
             Assert.Equal(new DateTimeOffset(start).ToUnixTimeSeconds().ToString(), (string)task["NextRunTime"]);
-            Assert.Empty(Data["SMS_R_DASHSystems_2_0_0"]);
+            Assert.Equal(2, Data["SMS_R_DASHSystems_2_0_0"].Count());
         }
     }
 }

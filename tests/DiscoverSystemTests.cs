@@ -18,6 +18,7 @@ namespace DashUI.Tests
         [Fact]
         public void CapableDeviceShowsItsDashDetails()
         {
+            EditData(d => d["SMS_R_DASHSystems_2_0_0"] = new JArray());
             DiscoverSystem dialog = Open<DiscoverSystem>("ResourceID=16777220", "Name=DASH-PC01");
             Message(dialog);
             Assert.Equal("DASH-PC01 is DASH capable", Find<Label>(dialog, "lbldashcapable").Text);

@@ -187,9 +187,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 threads[0].Start();
                 threads[1].Start();
+                // The IP interfaces are read beside the KVM services: KVMRedirectionConnect picks the viewer's host from them.
+                Thread ipInterfaceThread = new Thread(() => { responseIPInterface = QueryIPInterface(); });
+                ipInterfaceThread.Start();
 
                 threads[0].Join();
                 threads[1].Join();
+                ipInterfaceThread.Join();
 
                  
 
@@ -413,7 +417,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                         // Both Invokes block until the UI thread has run them, so
                                         // the list and the combo are complete before the worker
                                         // reads the tuple.
-                                        grpboxKVMRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeKVMRedirection), response1);
+                                        grpboxKVMRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeKVMRedirection), new object[] { response1 });
                                         grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(FillKVMRedirectionDetails));
                                     }
 

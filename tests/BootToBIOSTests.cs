@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DashUI.Tests
+{
+    public class BootToBIOSTests : DialogTest
+    {
+        private readonly string amps = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName + "/";
+
+        /// <summary>Both viewers record their arguments in the AMPS folder and keep the session open a while.</summary>
+        public BootToBIOSTests()
+        {
+            Directory.CreateDirectory(amps + "bin/ui");
+            foreach (string viewer in new[] { amps + "bin/ui/AMDKVMConnect.exe", amps + "AMDKVMViewer.exe" })
+            {
+                File.WriteAllText(viewer, "#!/bin/sh\necho \"$*\" > \"" + amps + "args\"\nsleep 3\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + viewer + "\"").WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("AMPS_INSTALL_DIR", amps);
+            Environment.SetEnvironmentVariable("AMDKVMViewer_64", amps);
+        }
+
+        private static BootToBIOS OpenOn(string resourceID, string name)
+        {
+            BootToBIOS dialog = Open<BootToBIOS>("ResourceID=" + resourceID, "Name=" + name);
+            WaitFor(() => Find<Button>(dialog, "btnCancel").Enabled);
+            return dialog;
+        }
+
+        private string StartAndWait(BootToBIOS dialog)
+        {
+            Find<Button>(dialog, "btnConnect").PerformClick();
+            Label status = Find<Label>(dialog, "lblStatusInfo");
+            WaitFor(() => status.Visible && dialog.Visible);
+            Assert.Equal("The KVM redirection session has ended.", status.Text);
+            return File.ReadAllText(amps + "args").Trim();
+        }
+
+        [Fact]
+        public void ListsTheKvmServicesOfTheDevice()
+        {
+            BootToBIOS dialog = OpenOn("16777220", "DASH-PC01");
+            Assert.Equal(new[] { "LANLETRA KVM 0", "LANLETRA Hardware KVM 1" }, Find<ComboBox>(dialog, "cmbSlctProtocol").Items.Cast<string>());
+            Assert.Equal("VNC-RFB-DWB", Find<Label>(dialog, "lblTextProtocol").Text);
+            Assert.Equal("Disabled", Find<Label>(dialog, "lblTextStatus").Text);
+            Assert.True(Find<Button>(dialog, "btnConnect").Enabled);
+        }
+
+        [Fact]
+        public void StartRunsTheViewerAgainstTheDeviceAndDisablesTheServiceAfter()
+        {
+            Assert.Equal("-h localhost", StartAndWait(OpenOn("16777221", "DASH-PC02")));
+            WaitFor(() => (string)Data["Systems"][1]["KVMServices"][0]["RedirectionStatus"] == "Disabled");
+        }
+
+        [Fact]
+        public void CloudManagementAddsTheRelayArguments()
+        {
+            EditData(d => d["DASHSettings"]["CloudEnable"] = 1);
+            string certs = amps + "certs/";
+            Assert.Equal("-h localhost -u kvm -i " + certs + "KVMSSHKey -r cloud.lab.local -rc " + certs + "consolecert.pem -rk " + certs + "consolecert.pem -rca " + certs + "acmscert.pem",
+                StartAndWait(OpenOn("16777220", "DASH-PC01")));
+        }
+
+        [Fact]
+        public void ADeviceWithoutKvmSaysSo()
+        {
+            EditData(d => d["Systems"][1]["KVMServices"] = new JArray());
+            Assert.Equal("No KVM redirection service found on the device.", Find<Label>(OpenOn("16777221", "DASH-PC02"), "lblStatusInfo").Text);
+        }
+    }
+}
