@@ -30,6 +30,9 @@ namespace ConsoleHost
             { "KVMRStart-System", KvmStart },
             { "KVMRDisable-System", KvmStart },
             { "IPInterfaceEnumerate", IPInterfaces },
+            { "TextREnumerate-System", TextEnumerate },
+            { "TextRConnect-System", TextConnect },
+            { "TextRDisable-System", TextConnect },
             { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
         };
 
@@ -249,6 +252,38 @@ namespace ConsoleHost
             JObject system = System(data, request["ResourceID"]);
             return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
                 : Reply((system["IPInterfaces"] ?? new JArray()).ToArray());
+        }
+    
+        private static readonly string[] textFields = { "RedirectionInstance", "RedirectionSAPName", "RedirectionProtocol", "RedirectionPort", "RedirectionStatusCode", "RedirectionStatus" };
+
+        /// <summary>One TextRedirectionEmumerate per text redirection service (RedirectionStatusCode 2: in use).</summary>
+        private static string[] TextEnumerate(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system["TextServices"] ?? new JArray()).Select(t => (JToken)new JObject(textFields.Select(f => new JProperty(f, t[f])))).ToArray());
+        }
+
+        /// <summary>TextRConnect-System takes the service into use and answers how to reach it; TextRDisable-System frees it.</summary>
+        private static string[] TextConnect(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            JToken service = system == null ? null : (system["TextServices"] ?? new JArray()).FirstOrDefault(t => (int)t["RedirectionInstance"] == (int)request["RedirectionInstance"]);
+            if (service == null)
+            {
+                return Fail("Text redirection service " + request["RedirectionInstance"] + " is not on device " + request["ResourceID"] + ".");
+            }
+            bool connect = raw[0] == "TextRConnect-System";
+            service["RedirectionStatusCode"] = connect ? 2 : 3;
+            service["RedirectionStatus"] = connect ? "In Use" : "Available";
+            return !connect ? Reply() : Reply(new JObject
+            {
+                { "RedirectionProtocol", service["RedirectionProtocol"] },
+                { "RedirectionPort", service["RedirectionPort"] },
+                { "RedirectionUser", service["User"] ?? "" },
+                { "RedirectionPassword", service["Password"] ?? "" },
+                { "Hostname", system["Hostname"] },
+            });
         }
     }
 }

@@ -58,12 +58,12 @@ namespace DashUI.Tests
         }
 
         /// <summary>Once a form of type T shows (a modal one included), acts on it from its message loop.</summary>
-        protected static void WhenShown<T>(Action<T> act) where T : Form
+        protected static void WhenShown<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form != null)
                 {
                     timer.Dispose();
