@@ -33,6 +33,8 @@ namespace ConsoleHost
             { "TextREnumerate-System", TextEnumerate },
             { "TextRConnect-System", TextConnect },
             { "TextRDisable-System", TextConnect },
+            { "Enumerate-DiskWipe", Disks },
+            { "WipeDisk", WipeDisk },
             { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
         };
 
@@ -284,6 +286,31 @@ namespace ConsoleHost
                 { "RedirectionPassword", service["Password"] ?? "" },
                 { "Hostname", system["Hostname"] },
             });
+        }
+    
+        /// <summary>One DiskInfo per disk of the device.</summary>
+        private static string[] Disks(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system["Disks"] ?? new JArray()).ToArray());
+        }
+
+        /// <summary>Enables the wipe of a disk that supports it.</summary>
+        private static string[] WipeDisk(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            JToken disk = system == null ? null : (system["Disks"] ?? new JArray()).FirstOrDefault(d => (int)d["DiskInstance"] == (int)request["DiskInstance"]);
+            if (disk == null)
+            {
+                return Fail("Disk " + request["DiskInstance"] + " is not on device " + request["ResourceID"] + ".");
+            }
+            if ((string)disk["DiskWipeSupported"] != "Yes")
+            {
+                return Fail("Disk wipe is not supported on " + disk["DiskName"] + ".");
+            }
+            disk["DiskWipeState"] = "Yes";
+            return Reply();
         }
     }
 }

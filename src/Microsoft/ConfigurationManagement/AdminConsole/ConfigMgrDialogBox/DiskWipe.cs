@@ -469,7 +469,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     DiskWipeRequest EnableTlsReq= new DiskWipeRequest
                     {
                         ResourceID = utils.ResourceID,
-                        DiskInstance = 0,
+                        DiskInstance = (uint)grpboxDiskWipe.Invoke(new UpdateInstance(() => DiskInfoEnumerate[cmbDiskProfiles.SelectedIndex].DiskInstance)),
                         DiskPassword = "",// password is always empty for DISK type
                     };
 
