@@ -35,6 +35,9 @@ namespace ConsoleHost
             { "TextRDisable-System", TextConnect },
             { "Enumerate-DiskWipe", Disks },
             { "WipeDisk", WipeDisk },
+            { "check-Unown", Unown },
+            { "Unown", Unown },
+            { "Inventory-System", Inventory },
             { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
         };
 
@@ -310,6 +313,36 @@ namespace ConsoleHost
                 return Fail("Disk wipe is not supported on " + disk["DiskName"] + ".");
             }
             disk["DiskWipeState"] = "Yes";
+            return Reply();
+        }
+    
+        /// <summary>
+        /// check-Unown answers whether the device supports unowning; Unown removes its provisioning,
+        /// so a later discovery finds it DASH capable but unmanaged.
+        /// </summary>
+        private static string[] Unown(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            if (system == null || (bool?)system["UnownSupported"] != true)
+            {
+                return Fail("Unown is not supported on device " + request["ResourceID"] + ".");
+            }
+            if (raw[0] == "Unown")
+            {
+                system["Unowned"] = true;
+            }
+            return Reply();
+        }
+
+        /// <summary>Records a hardware inventory request on the device.</summary>
+        private static string[] Inventory(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            if (system == null)
+            {
+                return Fail("Device " + request["ResourceID"] + " is not known.");
+            }
+            DataFile.Table(system, "InventoryRequests").Add(DateTime.Now.ToString("s"));
             return Reply();
         }
     }

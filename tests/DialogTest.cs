@@ -25,6 +25,7 @@ namespace DashUI.Tests
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), DataPath, true);
             Environment.SetEnvironmentVariable("DASH_STUB_DATA", DataPath);
+            Environment.SetEnvironmentVariable("AMPS_INSTALL_DIR", Path.GetTempPath());
         }
 
         protected static JObject Data
