@@ -38,6 +38,7 @@ namespace ConsoleHost
             { "check-Unown", Unown },
             { "Unown", Unown },
             { "Inventory-System", Inventory },
+            { "RecordLogAll-System", RecordLog },
             { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
         };
 
@@ -344,6 +345,14 @@ namespace ConsoleHost
             }
             DataFile.Table(system, "InventoryRequests").Add(DateTime.Now.ToString("s"));
             return Reply();
+        }
+    
+        /// <summary>The device's record log entries.</summary>
+        private static string[] RecordLog(JObject data, JObject request, string[] raw)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null || system["RecordLog"] == null ? Fail("Device " + request["ResourceID"] + " has no record log.")
+                : Reply(system["RecordLog"].ToArray());
         }
     }
 }

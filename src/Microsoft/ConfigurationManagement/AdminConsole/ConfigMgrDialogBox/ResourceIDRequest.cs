@@ -14,6 +14,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     }
 
     /// <summary>
+    /// One entry of a system's record log, as the record log lists it.
+    /// </summary>
+    [DataContract]
+    public class RecordLogEntry
+    {
+        [DataMember]
+        public string LogID { get; set; }
+        [DataMember]
+        public string LogName { get; set; }
+        [DataMember]
+        public string Severity { get; set; }
+        [DataMember]
+        public string Time { get; set; }
+        [DataMember]
+        public string MessageDescription { get; set; }
+    }
+
+    /// <summary>
     /// One redirection service entry returned for a system; each field is passed through as text,
     /// not parsed here.
     /// </summary>
