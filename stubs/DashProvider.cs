@@ -53,12 +53,12 @@ namespace ConsoleHost
             return DataFile.Change(data => handler(data, body, request));
         }
 
-        internal static string[] Reply(params JToken[] items)
+        private static string[] Reply(params JToken[] items)
         {
             return new[] { Error(0, null) }.Concat(items.Select(i => i.ToString(Formatting.None))).ToArray();
         }
 
-        internal static string[] Fail(string message)
+        private static string[] Fail(string message)
         {
             return new[] { Error(1, message) };
         }
@@ -68,9 +68,23 @@ namespace ConsoleHost
             return new JObject { { "ErrorCode", code }, { "ErrorMessage", message } }.ToString(Formatting.None);
         }
 
-        internal static JObject System(JObject data, JToken resourceID)
+        private static JObject System(JObject data, JToken resourceID)
         {
             return DataFile.Table(data, "Systems").OfType<JObject>().FirstOrDefault(s => (long)s["ResourceID"] == (long)resourceID);
+        }
+
+        /// <summary>The items of the device's list (its boot configurations, services, disks ...), only the given fields where named.</summary>
+        private static string[] List(JObject data, JObject request, string list, params string[] fields)
+        {
+            JObject system = System(data, request["ResourceID"]);
+            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
+                : Reply((system[list] ?? new JArray()).Select(i => fields.Length == 0 ? i : new JObject(fields.Select(f => new JProperty(f, i[f])))).ToArray());
+        }
+
+        /// <summary>The item of the device's list whose key has the value, or null.</summary>
+        private static JToken Item(JObject system, string list, string key, JToken value)
+        {
+            return system == null ? null : (system[list] ?? new JArray()).FirstOrDefault(i => (int)i[key] == (int)value);
         }
 
         /// <summary>Authorized when the admin with that SID holds the role and has the collection in scope.</summary>
@@ -186,9 +200,7 @@ namespace ConsoleHost
         /// <summary>One BootConfigEmumerate per boot configuration of the device.</summary>
         private static string[] BootStatus(JObject data, JObject request, string[] raw)
         {
-            JObject system = System(data, request["ResourceID"]);
-            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
-                : Reply((system["BootConfigurations"] ?? new JArray()).ToArray());
+            return List(data, request, "BootConfigurations");
         }
 
         /// <summary>
@@ -199,8 +211,7 @@ namespace ConsoleHost
         {
             JObject system = System(data, request["ResourceID"]);
             JToken instance = request["BootInstance"];
-            JArray configurations = system == null ? new JArray() : (JArray)(system["BootConfigurations"] ?? new JArray());
-            JToken configuration = configurations.FirstOrDefault(c => (int)c["BootConfigInstance"] == (int)instance["BootConfigInstance"]);
+            JToken configuration = Item(system, "BootConfigurations", "BootConfigInstance", instance["BootConfigInstance"]);
             if (configuration == null)
             {
                 return Fail("Boot configuration " + instance["BootConfigInstance"] + " is not on device " + request["ResourceID"] + ".");
@@ -211,7 +222,7 @@ namespace ConsoleHost
                     configuration["BootDevices"] = instance["BootDevices"];
                     break;
                 case "BootChange-IsDefault":
-                    foreach (JToken other in configurations)
+                    foreach (JToken other in system["BootConfigurations"])
                     {
                         other["BootConfigIsDefault"] = other == configuration ? (bool)instance["BootConfigIsDefault"] : (bool)other["BootConfigIsDefault"] && !(bool)instance["BootConfigIsDefault"];
                     }
@@ -228,16 +239,14 @@ namespace ConsoleHost
         /// <summary>One Address per KVM redirection service of the device.</summary>
         private static string[] KvmEnumerate(JObject data, JObject request, string[] raw)
         {
-            JObject system = System(data, request["ResourceID"]);
-            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
-                : Reply((system["KVMServices"] ?? new JArray()).Select(k => (JToken)new JObject(addressFields.Select(f => new JProperty(f, k[f])))).ToArray());
+            return List(data, request, "KVMServices", addressFields);
         }
 
         /// <summary>KVMRStart-System enables the service and names its viewer; KVMRDisable-System disables it.</summary>
         private static string[] KvmStart(JObject data, JObject request, string[] raw)
         {
             JObject system = System(data, request["ResourceID"]);
-            JToken service = system == null ? null : (system["KVMServices"] ?? new JArray()).FirstOrDefault(k => (int)k["RedirectionInstance"] == (int)request["RedirectionInstance"]);
+            JToken service = Item(system, "KVMServices", "RedirectionInstance", request["RedirectionInstance"]);
             if (service == null)
             {
                 return Fail("KVM redirection service " + request["RedirectionInstance"] + " is not on device " + request["ResourceID"] + ".");
@@ -255,9 +264,7 @@ namespace ConsoleHost
 
         private static string[] IPInterfaces(JObject data, JObject request, string[] raw)
         {
-            JObject system = System(data, request["ResourceID"]);
-            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
-                : Reply((system["IPInterfaces"] ?? new JArray()).ToArray());
+            return List(data, request, "IPInterfaces");
         }
     
         private static readonly string[] textFields = { "RedirectionInstance", "RedirectionSAPName", "RedirectionProtocol", "RedirectionPort", "RedirectionStatusCode", "RedirectionStatus" };
@@ -265,16 +272,14 @@ namespace ConsoleHost
         /// <summary>One TextRedirectionEmumerate per text redirection service (RedirectionStatusCode 2: in use).</summary>
         private static string[] TextEnumerate(JObject data, JObject request, string[] raw)
         {
-            JObject system = System(data, request["ResourceID"]);
-            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
-                : Reply((system["TextServices"] ?? new JArray()).Select(t => (JToken)new JObject(textFields.Select(f => new JProperty(f, t[f])))).ToArray());
+            return List(data, request, "TextServices", textFields);
         }
 
         /// <summary>TextRConnect-System takes the service into use and answers how to reach it; TextRDisable-System frees it.</summary>
         private static string[] TextConnect(JObject data, JObject request, string[] raw)
         {
             JObject system = System(data, request["ResourceID"]);
-            JToken service = system == null ? null : (system["TextServices"] ?? new JArray()).FirstOrDefault(t => (int)t["RedirectionInstance"] == (int)request["RedirectionInstance"]);
+            JToken service = Item(system, "TextServices", "RedirectionInstance", request["RedirectionInstance"]);
             if (service == null)
             {
                 return Fail("Text redirection service " + request["RedirectionInstance"] + " is not on device " + request["ResourceID"] + ".");
@@ -295,16 +300,14 @@ namespace ConsoleHost
         /// <summary>One DiskInfo per disk of the device.</summary>
         private static string[] Disks(JObject data, JObject request, string[] raw)
         {
-            JObject system = System(data, request["ResourceID"]);
-            return system == null ? Fail("Device " + request["ResourceID"] + " is not known.")
-                : Reply((system["Disks"] ?? new JArray()).ToArray());
+            return List(data, request, "Disks");
         }
 
         /// <summary>Enables the wipe of a disk that supports it.</summary>
         private static string[] WipeDisk(JObject data, JObject request, string[] raw)
         {
             JObject system = System(data, request["ResourceID"]);
-            JToken disk = system == null ? null : (system["Disks"] ?? new JArray()).FirstOrDefault(d => (int)d["DiskInstance"] == (int)request["DiskInstance"]);
+            JToken disk = Item(system, "Disks", "DiskInstance", request["DiskInstance"]);
             if (disk == null)
             {
                 return Fail("Disk " + request["DiskInstance"] + " is not on device " + request["ResourceID"] + ".");
