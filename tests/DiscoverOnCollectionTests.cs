@@ -60,5 +60,20 @@ namespace DashUI.Tests
             Assert.Equal(new DateTimeOffset(start).ToUnixTimeSeconds().ToString(), (string)task["NextRunTime"]);
             Assert.Equal(2, Data["SMS_R_DASHSystems_2_0_0"].Count());
         }
+
+        [Fact]
+        public void ScheduleRefusesAnEndBeforeItsStart()
+        {
+            CollectionScheduleTask task = new CollectionScheduleTask();
+            Schedule schedule = new Schedule(task);
+            schedule.Show();
+            Find<DateTimePicker>(schedule, "dtEndDate").Value = Find<DateTimePicker>(schedule, "dtStartDate").Value.AddDays(-1);
+            bool warned = false;
+            WhenShown<Form>(box => { warned = true; box.DialogResult = DialogResult.OK; }, box => box.GetType().Name == "MessageBoxForm");
+            Find<Button>(schedule, "btnOK").PerformClick();
+            Assert.True(warned);
+            Assert.Null(task.StartDateTime);
+            Assert.True(schedule.Visible);
+        }
     }
 }
