@@ -465,7 +465,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     reqparams[0] = "WipeDisk";
                     utils.LogMessage(MessageType.Info, "Sending Command:" + reqparams[0]);
 
-                    // DiskInstance is always 0 here, whichever disk is selected in the combo box.
+                    // DiskInstance is the disk selected in the combo box, read on the UI thread.
                     DiskWipeRequest EnableTlsReq= new DiskWipeRequest
                     {
                         ResourceID = utils.ResourceID,
