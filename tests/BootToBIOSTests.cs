@@ -52,10 +52,16 @@ namespace DashUI.Tests
         }
 
         [Fact]
-        public void StartRunsTheViewerAgainstTheDeviceAndDisablesTheServiceAfter()
+        public void StartRunsTheViewerOfTheChosenServiceAndDisablesItAfter()
         {
             Assert.Equal("-h localhost", StartAndWait(OpenOn("16777221", "DASH-PC02")));
             WaitFor(() => (string)Data["Systems"][1]["KVMServices"][0]["RedirectionStatus"] == "Disabled");
+
+            // On DASH-PC01 the other service than the preselected one: its instance 0 names the Connect viewer.
+            BootToBIOS chosen = OpenOn("16777220", "DASH-PC01");
+            Find<ComboBox>(chosen, "cmbSlctProtocol").SelectedIndex = 0;
+            Assert.Equal("-h localhost", StartAndWait(chosen));
+            WaitFor(() => Data["Systems"][0]["KVMServices"].All(s => (string)s["RedirectionStatus"] == "Disabled"));
         }
 
         [Fact]

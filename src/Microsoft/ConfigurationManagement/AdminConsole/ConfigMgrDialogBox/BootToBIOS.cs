@@ -545,8 +545,6 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                 if (KVMRedirectionEnumerate[i].RedirectionStatus.ToString().Equals("Disabled"))
                                     btnConnect.Enabled = true;
 
-                                // instanceNo holds the list index, not RedirectionInstance. The
-                                // start and disable commands send this index as the instance.
                                 instanceNo = Convert.ToUInt32(i);
 
 
@@ -714,6 +712,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 IPPresent = true;
             }
 
+            // Start and the later disable go to the service chosen in the combo box.
+            instanceNo = Convert.ToUInt32(grpboxKVMRedirection.Invoke(new UpdateInstance(GetInstanceNo)));
             string[] response1 = sendKVMRedirectionCommand("KVMRStart-System", utils.ResourceID, instanceNo, Redirection_Action.StartKVM);
             KVMRedirectionStart kvmRedirection = new KVMRedirectionStart();
 
