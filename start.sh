@@ -11,10 +11,13 @@ mkdir -p "$run/amps/bin/ui" "$run/amps/certs" "$run/kvmviewer"
 install -m 755 "$root/stubs/kvm-viewer.sh" "$run/amps/bin/ui/AMDKVMConnect.exe"
 install -m 755 "$root/stubs/kvm-viewer.sh" "$run/kvmviewer/AMDKVMViewer.exe"
 mkdir -p "$run/ama/bin" && ln -sf "$(command -v putty)" "$run/ama/bin/putty.exe"
-# The registry values that DashUI/Globals.cs reads (Mono keeps HKLM under /etc/mono/registry).
-csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
-hklm.CreateSubKey(@"SOFTWARE\Wow6432Node\LANLETRA\Manageability API").SetValue("InstallationPath", "'"$run/ama"'");
-hklm.CreateSubKey(@"SOFTWARE\Wow6432Node\LANLETRA\DASH SCCM PLUGIN").SetValue("InstallationPath", "'"$run/amps"'");'
+# The registry values that DashUI/Globals.cs reads, written where they differ in the files where Mono
+# keeps HKLM (/etc/mono/registry), so that no Mono process's exit can end the start.
+for key in "manageability api=$run/ama" "dash sccm plugin=$run/amps"; do
+    values="/etc/mono/registry/LocalMachine/software/wow6432node/lanletra/${key%%=*}/values.xml"
+    xml=$(printf '<values>\n<value name="InstallationPath"\ntype="string">%s</value>\n</values>' "${key#*=}")
+    [ "$(cat "$values" 2>/dev/null)" = "$xml" ] || { mkdir -p "$(dirname "$values")"; echo "$xml" > "$values"; }
+done
 touch "$run/amps/certs/KVMSSHKey" "$run/amps/certs/consolecert.pem" "$run/amps/certs/acmscert.pem"
 [ -f "$run/data.json" ] || cp "$root/stubs/data.json" "$run/data.json"
 export DASH_STUB_DATA="$run/data.json"
