@@ -124,7 +124,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         internal readonly List<ManagementObject> Items = new List<ManagementObject>();
 
@@ -132,9 +132,13 @@ namespace System.Management
         {
             return Items.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly ManagementScope scope;
         private readonly ObjectQuery query;
@@ -154,6 +158,10 @@ namespace System.Management
                 collection.Items.Add(new ManagementObject(row));
             }
             return collection;
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

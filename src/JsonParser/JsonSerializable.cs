@@ -1,8 +1,6 @@
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using System.Security.AccessControl;
-using System.Security.Principal;
 
 namespace JsonParser
 {
@@ -33,15 +31,8 @@ namespace JsonParser
 
         public static void FileSerialize(T serliazableObject, string filePath)
         {
-            // Grant permission to all users
-            FileSecurity fSecurity = new FileSecurity();
-            SecurityIdentifier everyoneSID = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(everyoneSID,
-                                                                                 FileSystemRights.Modify,
-                                                                                 AccessControlType.Allow);
-            fSecurity.AddAccessRule(fileSystemAccessRule);
-            
-            using (FileStream fOut = new FileStream(filePath, FileMode.Create, FileSystemRights.Modify, FileShare.None, 8, FileOptions.None, fSecurity))
+            // The file gets the default rights of its folder.
+            using (FileStream fOut = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None, 8, FileOptions.None))
             {
                 {
                    

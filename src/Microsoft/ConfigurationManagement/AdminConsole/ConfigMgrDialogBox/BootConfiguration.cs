@@ -397,8 +397,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 {
                     if (IsNextresponse_Async)
                     {
-                        // Only codes 1 and 3 produce a next-boot message. For code 2 the request
-                        // is sent, but no result label is set here.
+                        // Only codes 1 and 3 produce a next-boot success message. For code 2 the
+                        // request is sent, but no success label is set here; a failure of any
+                        // code shows one.
                         if (ChangedNextConfiguration == 1)
                         {
                             lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextSuccessMsg));
@@ -417,6 +418,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         else if (ChangedNextConfiguration == 3)
                         {
                             lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextSingleFailurMsg));
+                        }
+                        else
+                        {
+                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextFailurMsg));
                         }
                     }
                 }
@@ -459,7 +464,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsnext.Text = utils.Localize("bootConfiguration_IsNextSingleFailedResult_Label");
             btnsave.Enabled = true;
 
-            utils.LogMessage(MessageType.Error, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Error, lblMsgIsnext.Text);
         }
 
         private void SetIsNextFailurMsg()
@@ -470,7 +475,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsnext.ForeColor = Color.Red;
             lblMsgIsnext.Text = utils.Localize("bootConfiguration_IsNextFailedResult_Label");
 
-            utils.LogMessage(MessageType.Error, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Error, lblMsgIsnext.Text);
         }
 
         /// <summary>
@@ -485,7 +490,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsnext.ForeColor = Color.Green;
             lblMsgIsnext.Visible = true;
             lblMsgIsnext.Text = utils.Localize("bootConfiguration_IsNextSingleSuccessfulResult_Label");
-            utils.LogMessage(MessageType.Info, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Info, lblMsgIsnext.Text);
         }
 
         private void SetIsNextSuccessMsg()
@@ -496,7 +501,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsnext.ForeColor = Color.Green;
             lblMsgIsnext.Visible = true;
             lblMsgIsnext.Text = utils.Localize("bootConfiguration_IsNextSuccessfulResult_Label");
-            utils.LogMessage(MessageType.Info, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Info, lblMsgIsnext.Text);
         }
 
         /// <summary>
@@ -629,7 +634,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsdefault.Visible = true;
             lblMsgIsdefault.ForeColor = Color.Red;
             lblMsgIsdefault.Text = utils.Localize("bootConfiguration_IsDefaultFailedResult_Label");
-            utils.LogMessage(MessageType.Error, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Error, lblMsgIsdefault.Text);
         }
 
         private void SetIsDefaultSuccessMsg()
@@ -640,7 +645,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblMsgIsdefault.ForeColor = Color.Green;
             lblMsgIsdefault.Visible = true;
             lblMsgIsdefault.Text = utils.Localize("bootConfiguration_IsDefaultSuccessfulResult_Label");
-            utils.LogMessage(MessageType.Info, lblResultmsg.Text);
+            utils.LogMessage(MessageType.Info, lblMsgIsdefault.Text);
         }
 
         private void SetErrorMsg()
@@ -1110,8 +1115,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
 
         /// <summary>
-        /// Users without permission cannot reorder or switch configuration. When there is only one
-        /// boot device, reordering is also disabled because there is nothing to reorder.
+        /// Users without permission cannot reorder, switch configuration or change its flags. When
+        /// there is only one boot device, reordering is also disabled because there is nothing to
+        /// reorder.
         /// </summary>
         private void FillAuthorization(bool checkAuth)
         {
@@ -1128,6 +1134,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 chkbxbootorder.Enabled = false;
                 cmbboxconfigname.Enabled = false;
+                IsDefault.Enabled = false;
+                IsNext.Enabled = false;
+                IsNextSingle.Enabled = false;
                 lblResultmsg.ForeColor = Color.Red;
                 lblResultmsg.Text = utils.Localize("RestrictUser");
                 lblResultmsg.Visible = true;
@@ -1261,7 +1270,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
                 else
                 {
-                    lblflagmsg.Visible = true;
+                    lblflagmsg.Visible = false;
                 }
                 chkbxbootorder.Enabled = true;
                 btnfwd.Enabled = true;
@@ -1290,6 +1299,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 IsCurrent_label.Text = "No";
             }
+            // Code 0 disables both radios; any other code enables them again.
+            IsNext.Enabled = true;
+            IsNextSingle.Enabled = true;
             if (cfglist[cmb.SelectedIndex].BootConfigIsNext == 0)
             {
                 IsNext.Enabled = false;

@@ -34,6 +34,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         
 
         private Boolean mbDisableKVMBit = true;
+        private Boolean mbAuthorized = false;
         private string acmsServerName = string.Empty;
         private string acmsCertPath = string.Empty;
         private string acmsCaPath = string.Empty;
@@ -289,11 +290,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
 
         /// <summary>
-        /// Applies only the denial case. When queryAuth is true, the Start button keeps whatever
-        /// state FillKVMRedirectionDetails gave it.
+        /// Start is enabled only once the rights are known: for an authorized user, whenever the
+        /// selected service reports the status "Disabled".
         /// </summary>
         private void FillAuthorization(Boolean queryAuth)
         {
+            mbAuthorized = queryAuth;
             if (!queryAuth)
             {
                 btnConnect.Enabled = false;
@@ -304,7 +306,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 lblError.Visible=false;
                 utils.LogMessage(MessageType.Error, lblStatusInfo.Text);
             }
-           
+            else
+            {
+                cmbSlctProtocol_SelectedIndexChanged(cmbSlctProtocol, EventArgs.Empty);
+            }
         }
 
         /// <summary>
@@ -498,11 +503,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// <summary>
         /// Fills the combo from KVMRedirectionEnumerate. Only entries whose protocol is one of the
         /// VNC-RFB variants are shown. A plain "VNC-RFB" entry is also shown unless its service
-        /// name is one of the three Realtek names. Start is enabled only when a shown entry reports
-        /// the status "Disabled".
+        /// name is one of the three Realtek names. Start stays disabled until FillAuthorization.
         /// </summary>
         private void FillKVMRedirectionDetails()
         {
+            cmbSlctProtocol.Items.Clear();
             if (KVMRedirectionEnumerate.Count == 0)
             {
                 grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(makeControlsInvisible));
@@ -523,9 +528,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 try
                 {
-                    // Each matching entry overwrites the selection, the labels, instanceNo and the
-                    // Start state. The last match wins. Example: if entries 0 and 2 match,
-                    // instanceNo ends up as 2 and Start reflects the status of entry 2.
+                    // Each matching entry overwrites the selection, the labels and instanceNo. The
+                    // last match wins. Example: if entries 0 and 2 match, entry 2 is selected and
+                    // instanceNo ends up as 2.
                     for (int i = 0; i < KVMRedirectionEnumerate.Count; i++)
                     {
                             //display only KVM redirection protocols
@@ -541,9 +546,6 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                 lblTextDesc.Text = KVMRedirectionEnumerate[i].MaxCurrentEnabledSAPs.ToString();
                                 lblTextProtocol.Text = KVMRedirectionEnumerate[i].RedirectionProtocol.ToString();
                                 lblTextStatus.Text = KVMRedirectionEnumerate[i].RedirectionStatus.ToString();
-
-                                if (KVMRedirectionEnumerate[i].RedirectionStatus.ToString().Equals("Disabled"))
-                                    btnConnect.Enabled = true;
 
                                 instanceNo = Convert.ToUInt32(i);
 
@@ -582,9 +584,6 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                               lblTextDesc.Text = KVMRedirectionEnumerate[i].MaxCurrentEnabledSAPs.ToString();
                             lblTextProtocol.Text = KVMRedirectionEnumerate[i].RedirectionProtocol.ToString();
                             lblTextStatus.Text = KVMRedirectionEnumerate[i].RedirectionStatus.ToString();
-
-                            if(KVMRedirectionEnumerate[i].RedirectionStatus.ToString().Equals("Disabled"))
-                            btnConnect.Enabled = true;  
 
                              instanceNo = Convert.ToUInt32(i);
 
@@ -632,10 +631,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         {
             if (cmbSlctProtocol.Items.Count > 0)
             {
-                // SelectedIndex indexes the full list, but the combo holds only the filtered
-                // entries. The two indexes line up only when nothing before the selected entry was
-                // filtered out.
-                var desc = KVMRedirectionEnumerate[cmbSlctProtocol.SelectedIndex].MaxCurrentEnabledSAPs.ToString();
+                // The combo holds only the filtered entries, so the entry is found by its text.
+                var desc = SelectedRedirection().MaxCurrentEnabledSAPs.ToString();
                 if (desc.EndsWith("."))
                 {
                     lblTextDesc.Text = desc;
@@ -644,8 +641,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 {
                     lblTextDesc.Text = desc.Trim();
                 }
-                lblTextProtocol.Text = KVMRedirectionEnumerate[cmbSlctProtocol.SelectedIndex].RedirectionProtocol.ToString();
-                lblTextStatus.Text = KVMRedirectionEnumerate[cmbSlctProtocol.SelectedIndex].RedirectionStatus.ToString();
+                lblTextProtocol.Text = SelectedRedirection().RedirectionProtocol.ToString();
+                lblTextStatus.Text = SelectedRedirection().RedirectionStatus.ToString();
+                btnConnect.Enabled = mbAuthorized && SelectedRedirection().RedirectionStatus.ToString().Equals("Disabled");
             }
         }
          
@@ -721,9 +719,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 AMPSError ampsError = new AMPSError();
 
-                // Path.Combine throws if AMPS_INSTALL_DIR is not set. That line is outside the try
-                // block, so the exception escapes this thread.
-                var ampsdir = Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR");
+                // Without AMPS_INSTALL_DIR the viewer path is relative, and its start fails in the
+                // try block below.
+                var ampsdir = Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR") ?? string.Empty;
                 var exePath = Path.Combine(ampsdir, "bin", "ui");
                 // response1[0] is the error header, and the session details are read from
                 // response1[1] only if that element exists.
@@ -735,7 +733,18 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     if (kvmRedirection.ExecutableName.ToLower() == "amdkvmviewer")
                     {
                         utils.LogMessage(MessageType.Info, "Launching LANLETRA KVM QT Viewer on : " + kvmRedirection.Hostname.ToString());
-                        Start_KVM_Viewer(kvmRedirection.Hostname.ToString());
+                        try
+                        {
+                            Start_KVM_Viewer(kvmRedirection.Hostname.ToString());
+                        }
+                        catch (Exception viewerException)
+                        {
+                            utils.LogMessage(MessageType.Error, viewerException.Message);
+                            utils.LogMessage(MessageType.Error, viewerException.StackTrace);
+                            grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
+                            grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
+                            lblStatusInfo.Invoke(new ShowTRStatus(ShowError), utils.Localize("StrKVMOperationFailed"));
+                        }
                     }
                     else
                     {
@@ -831,7 +840,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
             }
             else
+            {
                 grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(FillKVMRedirectionDetails));
+                grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(ResNullError));
+                grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
+            }
 
         }
 
@@ -861,11 +874,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                             JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response1[0]);
 
-                            if (ampsError.ErrorCode == 0)
+                            // The settings are read only when the reply carries them after its header.
+                            if (ampsError.ErrorCode == 0 && response1.Length > 1)
                             {
-                                // This reads response1[1] whenever the error code is 0. A response
-                                // with only the header element throws IndexOutOfRangeException
-                                // here, and the method has no catch.
                                 JsonParser.JsonSerializable<DASHSettings>.Deserialize(ref ACMSConfiguration, response1[1]);
 
                                 if (ACMSConfiguration.CloudEnable != 0)
@@ -1029,7 +1040,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private string[] sendKVMRedirectionCommand(string KVMRedirectionCommand, System.UInt32 resourceID, System.UInt32 instanceNo, Redirection_Action action)
         {
 
-            var privateKeyPath = Path.Combine(Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR"), "certs", "KVMSSHKey");
+            var privateKeyPath = Path.Combine(Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR") ?? string.Empty, "certs", "KVMSSHKey");
 
             
                 string[] input = new string[2];
@@ -1080,7 +1091,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         private uint GetInstanceNo()
         {
-            return Convert.ToUInt32(KVMRedirectionEnumerate[cmbSlctProtocol.SelectedIndex].RedirectionInstance);
+            return Convert.ToUInt32(SelectedRedirection().RedirectionInstance);
+        }
+
+        /// <summary>
+        /// The service of the combo's selected entry, whose text is its service name and instance.
+        /// </summary>
+        private Address SelectedRedirection()
+        {
+            return KVMRedirectionEnumerate.Find(r => (r.RedirectionSAPName.ToString() + " " + r.RedirectionInstance.ToString()).Equals(cmbSlctProtocol.SelectedItem));
         }
         public delegate void ShowTRStatus(string message);
 

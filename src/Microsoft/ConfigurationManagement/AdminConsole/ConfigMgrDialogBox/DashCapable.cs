@@ -96,10 +96,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     utils.LogMessage(MessageType.Error, ex.Message);
                     utils.LogMessage(MessageType.Error, ex.StackTrace);
                 }
-
-                // Dispose runs only after SmsException handling; any other exception type skips it
-                // and leaves the method.
-                mg.Dispose();
+                finally
+                {
+                    // Any other exception type leaves the method, after the connection is released.
+                    mg.Dispose();
+                }
 
                 if (count != 0)
                 {
@@ -321,10 +322,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// <returns></returns>
         public static WqlConnectionManager Connect(string serverName)
         {
+            WqlConnectionManager connection = null;
             try
             {
                 SmsNamedValuesDictionary namedValues = new SmsNamedValuesDictionary();
-                WqlConnectionManager connection = new WqlConnectionManager(namedValues);
+                connection = new WqlConnectionManager(namedValues);
 
                 if (connection.Connect(serverName))
                 {
@@ -332,11 +334,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
                 else
                 {
+                    // A connection that is not returned is released here.
+                    connection.Dispose();
                     return null;
                 }
             }
             catch (SmsException ex)
             {
+                if (connection != null)
+                    connection.Dispose();
                 string errMsg = "Failed to Connect. Error: ";
                 utils.LogMessage(MessageType.Error, errMsg);
                 utils.LogMessage(MessageType.Error, ex.Message);
@@ -348,6 +354,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             }
             catch (UnauthorizedAccessException ex)
             {
+                if (connection != null)
+                    connection.Dispose();
                 string errMsg = "Failed to authenticate. Error:";
                 utils.LogMessage(MessageType.Error, errMsg);
                 utils.LogMessage(MessageType.Error, ex.Message);

@@ -115,10 +115,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 threads[1].Join();
 
 
-                // Item2 carries err.ErrorCode from ScheduleTaskData. The authorization restriction
-                // is applied only when the task list came back without a service error, so an
-                // error message is never overwritten by the restriction text.
-                if (responseDASHSchedule.Item2 == 0)
+                // Item1 carries the request's connection error and Item2 err.ErrorCode from
+                // ScheduleTaskData. The authorization restriction is applied only when the task
+                // list came back without either, so an error message is never overwritten by the
+                // restriction text.
+                if (responseDASHSchedule.Item1 == 0 && responseDASHSchedule.Item2 == 0)
                 {
                     // Update UI only if there is no error in ScheduleTaskData
                     // Restrict user if determined by CheckAuthorization
@@ -203,7 +204,6 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             }
 
             // Item1 is the provider error, Item2 the service error code and Item3 its message.
-            // LoadScheduleTaskData checks only Item2.
             return new Tuple<int, int, string>(error, err.ErrorCode, err.ErrorMessage);
         }
 
@@ -556,11 +556,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 if (e.ColumnIndex == this.dgPSR.Columns[6].Index)
                 {
                     DataGridViewCell cell = dgPSR.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    if (cell.Value == Resources.expired)
+                    // Each read of a Resources image is a new instance, so the image shown is
+                    // told by the row's status text.
+                    string status = Convert.ToString(dgPSR.Rows[e.RowIndex].Cells["clmStatus"].Value);
+                    if (status == utils.Localize("DASHExpired"))
                         cell.ToolTipText = utils.Localize("DASHExpired");
-                    else if (cell.Value == Resources.enable)
+                    else if (status == utils.Localize("DASHEnabled"))
                         cell.ToolTipText = utils.Localize("DASHEnabled");
-                    else if (cell.Value == Resources.disable)
+                    else if (status == utils.Localize("DASHDesabled"))
                         cell.ToolTipText = utils.Localize("DASHDesabled");
                 }
                 if (e.ColumnIndex == this.dgPSR.Columns[7].Index)

@@ -176,6 +176,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 utils.LogMessage(MessageType.Error, e.Message);
                 utils.LogMessage(MessageType.Error, e.StackTrace);
+                try
+                {
+                    groupBox1.Invoke(new UpdateUIWhenProcessingDone(HideImage));
+                    label1.Invoke(new UpdateUIWhenProcessingDone(PutErrorMsg));
+                }
+                catch (Exception exp)
+                {
+                    utils.LogMessage(MessageType.Error, exp.Message);
+                }
             }
         }
         #endregion        
@@ -310,6 +319,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 utils.LogMessage(MessageType.Error, e.Message);
                 utils.LogMessage(MessageType.Error, e.StackTrace);
+                try
+                {
+                    groupBox1.Invoke(new UpdateUIWhenProcessingDone(HideImage));
+                    groupBox1.Invoke(new UpdateUIWithStringParameter(ConnectionError), utils.Localize("DiscoveryOnCollection") + " " + utils.Localize("ConnectionFailError"));
+                }
+                catch (Exception exp)
+                {
+                    utils.LogMessage(MessageType.Error, exp.Message);
+                }
             }
 
         }
@@ -344,10 +362,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         #region Schedule Events
         private void btnSchedule_Click(object sender, EventArgs e)
         {
-            scheduleData = new CollectionScheduleTask();
-            Schedule scheduleDialog = new Schedule(scheduleData);
+            // A cancelled dialog keeps the schedule that was set before.
+            CollectionScheduleTask newScheduleData = new CollectionScheduleTask();
+            Schedule scheduleDialog = new Schedule(newScheduleData);
             if (scheduleDialog.ShowDialog() == DialogResult.OK)
             {
+                scheduleData = newScheduleData;
                 isSchedule = true;
                 scheduleData.TaskName = "DISCOVERY";
                 scheduleDescription = "'Discovery' " + scheduleData.ScheduleDescription;

@@ -304,6 +304,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 utils.LogMessage(MessageType.Error, e.Message);
                 utils.LogMessage(MessageType.Error, e.StackTrace );
+                try
+                {
+                    lbldashcapable.Invoke(new UpdateUIWhenProcessingDone(SetErrorMsg));
+                }
+                catch (Exception exp)
+                {
+                    utils.LogMessage(MessageType.Error, exp.Message);
+                }
             }
         }
 

@@ -166,18 +166,21 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
 
         /// <summary>
-        /// Shown when the user lacks out-of-band rights. The detail controls stay hidden.
+        /// Shown when the user lacks out-of-band rights. The detail controls stay hidden, and only
+        /// Close is enabled.
         /// </summary>
         private void RestrictedUser()
         {
             lblStatusInfo.Visible = true;
             lblStatusInfo.ForeColor = Color.Red;
             lblStatusInfo.Text = utils.Localize("RestrictUserForDASHConfiguration");
+            HideBusyImage();
+            EnableCancel();
         }
 
         /// <summary>
-        /// Used for both provider errors and connection failures. It also hides the busy image, so
-        /// callers do not need to.
+        /// Used for both provider errors and connection failures. It also hides the busy image and
+        /// enables Close, so callers do not need to.
         /// </summary>
         private void UpdateFailStatus(string msg)
         {
@@ -185,13 +188,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblStatusInfo.ForeColor = Color.Red;
             lblStatusInfo.Visible = true;
             HideBusyImage();
+            EnableCancel();
             utils.LogMessage(MessageType.Error, lblStatusInfo.Text);
         }
 
         /// <summary>
         /// Runs on a worker thread. It checks rights, sends "Enumerate-DiskWipe" for the current
-        /// resource, then fills the disk list on the UI thread. Every failure path either reports
-        /// on the form or returns, and exceptions are only logged.
+        /// resource, then fills the disk list on the UI thread. Every failure path reports on the
+        /// form and enables Close.
         /// </summary>
         private void EnumerateDiskWipe()
         {
@@ -241,9 +245,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 string[] resp = utils.RequestProvider(ref reqparams, ref instance);
 
                 // RequestProvider can set instance to -1 through the ref parameter. That is
-                // treated as a failure and returns without updating the UI.
+                // treated as a connection failure.
                 if (instance == -1)
+                {
+                    grpboxDiskWipe.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("unownDevice") + " " + utils.Localize("ConnectionFailError"));
                     return;
+                }
 
                 if (resp == null)
                 {
@@ -254,10 +261,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     }
                     return;
                 }
-                // An empty response array returns without touching the UI. Both buttons stay
-                // disabled from the load step, so the user can only close the window itself.
+                // An empty response array is shown as a failed enumeration.
                 if (resp.Length < 1)
+                {
+                    grpboxDiskWipe.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("strDiskInfoFailed"));
                     return;
+                }
 
                 // resp[0] is always the error header. A non-zero ErrorCode stops processing before
                 // any disk data is read, and the dialog shows the provider's message with only
@@ -282,6 +291,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 utils.LogMessage(MessageType.Error, genExp.Message);
                 utils.LogMessage(MessageType.Error, genExp.StackTrace);
+                try
+                {
+                    grpboxDiskWipe.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("strDiskInfoFailed"));
+                }
+                catch (Exception uiExp)
+                {
+                    utils.LogMessage(MessageType.Error, uiExp.Message);
+                }
             }
         }
 
@@ -399,6 +416,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 if (DiskInfoEnumerate[cmbDiskProfiles.SelectedIndex].DiskWipeSupported.Equals("Yes", StringComparison.OrdinalIgnoreCase) &&
                             DiskInfoEnumerate[cmbDiskProfiles.SelectedIndex].DiskWipeState.Equals("No", StringComparison.OrdinalIgnoreCase))
                 {
+                    lblStatusInfo.Visible = false;
                     grpboxDiskWipe.Invoke(new UpdateUIWhenProcessingDone(EnableConnect));
                 }
                 else if (DiskInfoEnumerate[cmbDiskProfiles.SelectedIndex].DiskWipeSupported.Equals("Unknown", StringComparison.OrdinalIgnoreCase) ||
@@ -418,9 +436,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         {
             try
             {
-                // The busy image is shown before the thread starts. DoDiskWipe hides it again on
-                // every path.
+                // The busy image is shown and Start disabled before the thread starts, so a second
+                // click cannot send a second wipe request. DoDiskWipe hides the image on every path.
                 busyImage.Visible = true;
+                btnConnect.Enabled = false;
                 t = new Thread(DoDiskWipe);
                 t.Start();
             }
@@ -432,8 +451,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
 
         /// <summary>
-        /// Runs on a worker thread started by Start. Start is disabled first so a second click
-        /// cannot send a second wipe request while one is pending.
+        /// Runs on a worker thread started by Start, which has already disabled Start.
         /// </summary>
         private void DoDiskWipe()
         {

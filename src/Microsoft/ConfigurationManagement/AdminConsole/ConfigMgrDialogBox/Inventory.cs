@@ -130,16 +130,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
 
                 // OK stays disabled until every path of the check and request has finished, so the
-                // dialog shows a final result before it can be dismissed through it; an exception
-                // skips this line and leaves OK disabled.
+                // dialog shows a final result before it can be dismissed through it; after an
+                // exception the catch below enables it.
                 this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.EnableButton));
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged; the worker ends without touching the UI, so the busy
-                // image stays visible.
+                // The failure is shown and OK enabled, as on the other failure paths.
                 utils.LogMessage(MessageType.Error, ex.Message);
                 utils.LogMessage(MessageType.Error, ex.StackTrace);
+                try
+                {
+                    this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.ResNullError));
+                    this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.EnableButton));
+                }
+                catch (Exception exp)
+                {
+                    utils.LogMessage(MessageType.Error, exp.Message);
+                }
             }
         }
 

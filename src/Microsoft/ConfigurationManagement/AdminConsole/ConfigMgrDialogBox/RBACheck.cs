@@ -21,13 +21,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 // Only checks that the role is defined at the site; any returned row counts, and
                 // the loop stops at the first one.
                 ObjectQuery query = new WqlObjectQuery("select * from SMS_Role Where RoleID='SMS0003R'");
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query);
-                ManagementObjectCollection queryCollection = searcher.Get();
-
-                foreach (ManagementObject m in queryCollection)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query))
+                using (ManagementObjectCollection queryCollection = searcher.Get())
                 {
-                    adminExists = true;
-                    break;
+                    foreach (ManagementObject m in queryCollection)
+                    {
+                        adminExists = true;
+                        break;
+                    }
                 }
             }
             catch (Exception ex)
@@ -47,13 +48,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 ManagementScope managementScope = new ManagementScope(utils.GetSCCMNamespace());
                 managementScope.Connect();
                 ObjectQuery query = new WqlObjectQuery("select * from SMS_Role Where RoleID='SMS000ER'");
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query);
-                ManagementObjectCollection queryCollection = searcher.Get();
-
-                foreach (ManagementObject m in queryCollection)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query))
+                using (ManagementObjectCollection queryCollection = searcher.Get())
                 {
-                    adminExists = true;
-                    break;
+                    foreach (ManagementObject m in queryCollection)
+                    {
+                        adminExists = true;
+                        break;
+                    }
                 }
             }
             catch (Exception ex)
@@ -100,22 +102,23 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 ManagementScope managementScope = new ManagementScope(utils.GetSCCMNamespace());
                 managementScope.Connect();
                 ObjectQuery query = new WqlObjectQuery("select RoleNames from SMS_Admin where AdminSid='" + sid + "'");
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query);
-                ManagementObjectCollection queryCollection = searcher.Get();
-
-                foreach (ManagementObject m in queryCollection)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query))
+                using (ManagementObjectCollection queryCollection = searcher.Get())
                 {
-                    // A null RoleNames ends the whole search, so later rows for the same SID are
-                    // not examined.
-                    if (m["RoleNames"] == null)
-                        break;
-
-                    // Exact, case-sensitive match against the role's display name; a renamed or
-                    // localized role name will not match.
-                    if (Array.FindAll(m["RoleNames"] as string[], s => s.Equals(securityRole)).Length > 0)
+                    foreach (ManagementObject m in queryCollection)
                     {
-                        userHasRole = true;
-                        break;
+                        // A null RoleNames ends the whole search, so later rows for the same SID are
+                        // not examined.
+                        if (m["RoleNames"] == null)
+                            break;
+
+                        // Exact, case-sensitive match against the role's display name; a renamed or
+                        // localized role name will not match.
+                        if (Array.FindAll(m["RoleNames"] as string[], s => s.Equals(securityRole)).Length > 0)
+                        {
+                            userHasRole = true;
+                            break;
+                        }
                     }
                 }
             }
@@ -137,21 +140,22 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 ManagementScope managementScope = new ManagementScope(utils.GetSCCMNamespace());
                 managementScope.Connect();
                 ObjectQuery query = new WqlObjectQuery("select CollectionNames from SMS_Admin where AdminSid='" + sid + "'");
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query);
-                ManagementObjectCollection queryCollection = searcher.Get();
-
-                foreach (ManagementObject m in queryCollection)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query))
+                using (ManagementObjectCollection queryCollection = searcher.Get())
                 {
-                    // Same early stop as the role check: a null CollectionNames denies scope
-                    // without looking at further rows.
-                    if (m["CollectionNames"] == null)
-                        break;
-
-                    // Collections are compared by name, case-sensitively, not by collection ID.
-                    if (Array.FindAll(m["CollectionNames"] as string[], s => s.Equals(collectionName)).Length > 0)
+                    foreach (ManagementObject m in queryCollection)
                     {
-                        scopeIsFound = true;
-                        break;
+                        // Same early stop as the role check: a null CollectionNames denies scope
+                        // without looking at further rows.
+                        if (m["CollectionNames"] == null)
+                            break;
+
+                        // Collections are compared by name, case-sensitively, not by collection ID.
+                        if (Array.FindAll(m["CollectionNames"] as string[], s => s.Equals(collectionName)).Length > 0)
+                        {
+                            scopeIsFound = true;
+                            break;
+                        }
                     }
                 }
             }

@@ -130,6 +130,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         private void StatusMessageDetails_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // However the dialog is closed, the record log no longer holds it.
+            rl.smd = null;
             utils.LogWindowStateMessage(Title, WindowStatus.Closed);
         }
     }

@@ -244,8 +244,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         /// <summary>
         /// A false flag from the rights check disables Connect and protocol selection and shows the
-        /// restriction message; a true flag leaves the controls as FillTextRedirectionDetails set
-        /// them.
+        /// restriction message; a true flag enables Connect when services were listed. Connect is
+        /// enabled only here, once the rights are known.
         /// </summary>
         private void FillAuthorization(bool queryAuth)
         {
@@ -259,6 +259,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 lblStatusInfo.Visible = true;
                 lblError.Visible = false;
                 utils.LogMessage(MessageType.Error, lblStatusInfo.Text);
+            }
+            else if (TREnumerate.Count > 0)
+            {
+                btnConnect.Enabled = true;
             }
         }
 
@@ -364,7 +368,6 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
 
                 txtSysName.Text = utils.SystemName;
-                btnConnect.Enabled = true;
 
                 for (int i = 0; i < TREnumerate.Count; i++)
                 {
@@ -510,6 +513,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                 grpboxTxtRedirection.Invoke(new UpdateUIWhileProcessing(EnableConnect));
+                grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
                 // The following control will be made visible again after HideImaged method is called from RunningSession.
                 lblSysName.Invoke(new UpdateUIWhenProcessingDone(makeControlsVisible));
                 return;
@@ -635,9 +639,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             }
             else
             {
-                // A null connect response only rebinds the existing list. No error is shown, and
-                // the buttons stay disabled.
+                // A null connect response rebinds the existing list and shows the failure; only
+                // Close is enabled again.
                 grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(FillTextRedirectionDetails));
+                grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(ResNullError));
+                grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
             }
         }
 

@@ -130,12 +130,25 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             try
             {
+                // An exception on the query thread is handed back here, so the catch below sees it.
+                Exception queryException = null;
                 this.threads = new System.Threading.Thread(() =>
                 {
-                    QueryUnown();
+                    try
+                    {
+                        QueryUnown();
+                    }
+                    catch (Exception exception)
+                    {
+                        queryException = exception;
+                    }
                 });
                 this.threads.Start();
                 this.threads.Join();
+                if (queryException != null)
+                {
+                    throw queryException;
+                }
             }
 
             catch (Exception exception)
@@ -173,6 +186,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblStatusInfo.Visible = true;
             lblStatusInfo.ForeColor = Color.Red;
             lblStatusInfo.Text = utils.Localize("RestrictUserForDASHConfiguration");
+            HideBusyImage();
         }
 
         /// <summary>
@@ -228,6 +242,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                     }
 
                                 }
+                                else
+                                {
+                                    grpboxUnown.Invoke(new UpdateUIWhenProcessingDone(ResNullError));
+                                }
                             }
                             else
                             {
@@ -238,12 +256,17 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                 }
                             }
                         }
+                        else
+                        {
+                            grpboxUnown.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("unownDevice") + " " + utils.Localize("ConnectionFailError"));
+                        }
 
                     }
                     catch (Exception ex)
                     {
                         utils.LogMessage(MessageType.Error, ex.Message);
                         utils.LogMessage(MessageType.Error, ex.StackTrace);
+                        grpboxUnown.Invoke(new UpdateUIWhenProcessingDone(ResNullError));
                     }
                 }
                 else
@@ -351,7 +374,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (resultArray != null)
             {
                 AMPSError ampsError = new AMPSError();
-                string path = System.Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR");
+                string path = System.Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR") ?? string.Empty;
                 string AMTRHelperPath = System.IO.Path.Combine(path, @"bin", @"ui");
                 // The result array must have at least one element here; element 0 holds the
                 // AMPSError JSON.
@@ -379,8 +402,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             else
             {
                 // A null result means the provider returned nothing. UpdateFailStatus hides the
-                // busy image, but Cancel is not re-enabled on this path.
+                // busy image, and Cancel is enabled again.
                 grpboxUnown.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), "DASH opearation failed on system '" + utils.SystemName + "'");
+                grpboxUnown.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
                 return;
             }
         }

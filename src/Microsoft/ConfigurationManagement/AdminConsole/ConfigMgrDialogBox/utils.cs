@@ -698,7 +698,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// <summary>
         /// Tries each site server in order and stops at the first that returns 0. Response and
         /// connectionError come from the last server tried, so if every server fails, they reflect
-        /// the final failure.
+        /// the final failure. When the site servers cannot be listed, it returns null with
+        /// connectionError -1.
         /// </summary>
         public static string[] RequestOneOfSiteServerProvider(ref string[] Request, ref int connectionError)
 
@@ -710,7 +711,25 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
              */
 
-            List<string> sitesvrs = GetAllSiteServerS(_pageData);
+            List<string> sitesvrs;
+
+            try
+
+            {
+
+                sitesvrs = GetAllSiteServerS(_pageData);
+
+            }
+
+            catch (Exception)
+
+            {
+
+                connectionError = -1;
+
+                return null;
+
+            }
 
             string logmsg;
 
@@ -762,8 +781,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         {
 
-            // The per-server result is ignored. The method returns true once any non-null server
-            // name has been sent to, whether or not that request worked.
+            // The method returns true once the request has worked on any of the servers.
             bool result = false;
 
             string logmsg;
@@ -782,13 +800,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                     string[] Response = null;
 
-                    RequestDASHProvider(siteServer, Request, ref Response);
+                    int connectionError = RequestDASHProvider(siteServer, Request, ref Response);
 
                     logmsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + "> sent command <" + Request[0] + "> to server<" + siteServer + ">.";
 
                     utils.LogMessage(MessageType.Info, logmsg);
 
-                    result = true;
+                    if (connectionError == 0 && IsQueryExcutedSuccessfully(Response))
+
+                        result = true;
 
                 }
 
@@ -845,15 +865,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-            WqlConnectionManager wqlConnection = Connect(serverName);
-
-            String CollectionQuery = "Select Name from SMS_Collection where CollectionID = '" + EscapeWqlString(collectionID) + "'";
-
-            foreach (IResultObject c in wqlConnection.QueryProcessor.ExecuteQuery(CollectionQuery))
+            using (WqlConnectionManager wqlConnection = Connect(serverName))
 
             {
+                // Connect returns null when the server cannot be reached; the name stays empty then.
+                if (wqlConnection == null)
 
-                displayName = c["Name"].StringValue;
+                    return displayName;
+
+
+                String CollectionQuery = "Select Name from SMS_Collection where CollectionID = '" + EscapeWqlString(collectionID) + "'";
+
+                foreach (IResultObject c in wqlConnection.QueryProcessor.ExecuteQuery(CollectionQuery))
+
+                {
+
+                    displayName = c["Name"].StringValue;
+
+                }
 
             }
 
@@ -1098,19 +1127,23 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 // Connect returns null on failure; the query line then throws, and that exception
                 // goes to the catch below.
-                WqlConnectionManager wqlConnection = Connect(TopSiteServerName);
-
-                String SubSiteQuery = "select * from SMS_SiteAndSubsites where SiteCode = \"" + EscapeWqlString(siteCode) + "\"";
-
-
-
-                foreach (IResultObject s in wqlConnection.QueryProcessor.ExecuteQuery(SubSiteQuery))
+                using (WqlConnectionManager wqlConnection = Connect(TopSiteServerName))
 
                 {
 
-                    siteServerName = s["ServerName"].StringValue;
+                    String SubSiteQuery = "select * from SMS_SiteAndSubsites where SiteCode = \"" + EscapeWqlString(siteCode) + "\"";
 
-                    break;
+
+
+                    foreach (IResultObject s in wqlConnection.QueryProcessor.ExecuteQuery(SubSiteQuery))
+
+                    {
+
+                        siteServerName = s["ServerName"].StringValue;
+
+                        break;
+
+                    }
 
                 }
 
@@ -1152,25 +1185,29 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             {
 
-                WqlConnectionManager wqlConnection = Connect(TopSiteServerName);
-
-
-
-                string allSiteQuery = "SELECT * FROM SMS_Site where Type=2";
-
-                IResultObject allSiteServers = wqlConnection.QueryProcessor.ExecuteQuery(allSiteQuery);
-
-                string siteServerName = null;
-
-
-
-                foreach (IResultObject s in allSiteServers)
+                using (WqlConnectionManager wqlConnection = Connect(TopSiteServerName))
 
                 {
 
-                    siteServerName = s["ServerName"].StringValue;
 
-                    sitegServerList.Add(siteServerName);
+
+                    string allSiteQuery = "SELECT * FROM SMS_Site where Type=2";
+
+                    IResultObject allSiteServers = wqlConnection.QueryProcessor.ExecuteQuery(allSiteQuery);
+
+                    string siteServerName = null;
+
+
+
+                    foreach (IResultObject s in allSiteServers)
+
+                    {
+
+                        siteServerName = s["ServerName"].StringValue;
+
+                        sitegServerList.Add(siteServerName);
+
+                    }
 
                 }
 
@@ -1285,23 +1322,27 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             {
 
-                WqlConnectionManager wqlConnection = Connect(smsServer);
-
-
-
-                String CollectionQuery = "select * from SMS_Collection";
-
-                foreach (IResultObject c in wqlConnection.QueryProcessor.ExecuteQuery(CollectionQuery))
+                using (WqlConnectionManager wqlConnection = Connect(smsServer))
 
                 {
 
-                    if (memberClassName == c["MemberClassName"].StringValue)
+
+
+                    String CollectionQuery = "select * from SMS_Collection";
+
+                    foreach (IResultObject c in wqlConnection.QueryProcessor.ExecuteQuery(CollectionQuery))
 
                     {
 
-                        collectionID = c["CollectionID"].StringValue;
+                        if (memberClassName == c["MemberClassName"].StringValue)
 
-                        break;
+                        {
+
+                            collectionID = c["CollectionID"].StringValue;
+
+                            break;
+
+                        }
 
                     }
 
@@ -1963,11 +2004,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         {
 
+            WqlConnectionManager connection = null;
+
             try
 
             {
 
-                WqlConnectionManager connection = new WqlConnectionManager(new SmsNamedValuesDictionary());
+                connection = new WqlConnectionManager(new SmsNamedValuesDictionary());
 
 
 
@@ -1977,13 +2020,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 else
 
+                {
+
+                    // A connection that is not returned is released here.
+                    connection.Dispose();
+
                     return null;
+
+                }
 
             }
 
             catch (SmsException e)
 
             {
+
+                if (connection != null)
+
+                    connection.Dispose();
 
                 string errorMessage = "Failed to Connect. Error: ";
 
@@ -2002,6 +2056,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             catch (UnauthorizedAccessException e)
 
             {
+
+                if (connection != null)
+
+                    connection.Dispose();
 
                 string strUnAuthorizedError = "Failed to authenticate. Error:";
 
@@ -2045,9 +2103,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         /// <summary>
         /// Works depth-first: every child collection is handled before its parent is checked. A
-        /// collection with no children always gets a subcollection, without the existence check. A
-        /// parent with children is checked once per child, so after the first creation the later
-        /// checks find it and skip.
+        /// collection with no children gets a subcollection unless it is itself a DASH Systems
+        /// subcollection. A parent with children is checked once per child, so after the first
+        /// creation the later checks find it and skip.
         /// </summary>
         private static void RecursiveCreateDASHSubCollection(string smsServer, WqlConnectionManager wqlConnection, string parentCollectionID)
 
@@ -2085,7 +2143,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-                if (!bSubCollFound)
+                if (!bSubCollFound && !checkDASHSubCollectionExists(smsServer, wqlConnection, parentCollectionID))
 
                 {
 
@@ -2333,7 +2391,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         /// <summary>
         /// Connect returns null when the connection fails. The later use then throws, and that
-        /// exception is logged and rethrown. Dispose is reached only when no exception occurs.
+        /// exception is logged and rethrown. The connection is disposed either way.
         /// </summary>
         private static void CheckAndCreateDASHSubCollection(string smsServer, string parentCollectionID)
 
@@ -2343,15 +2401,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             {
 
-                WqlConnectionManager wqlConnection = Connect(smsServer);
+                using (WqlConnectionManager wqlConnection = Connect(smsServer))
 
-                if (!checkDASHSubCollectionExists(smsServer, wqlConnection, parentCollectionID))
+                {
 
-                    CreateDASHCapableSubCollection(smsServer, wqlConnection, parentCollectionID);
+                    if (!checkDASHSubCollectionExists(smsServer, wqlConnection, parentCollectionID))
 
+                        CreateDASHCapableSubCollection(smsServer, wqlConnection, parentCollectionID);
 
-
-                wqlConnection.Dispose();
+                }
 
             }
 
@@ -2410,89 +2468,90 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-            if (File.Exists(LOGFILEPATH))
-
-            {
-
-                // Checking the size/time of discovery log file.
-
-                FileInfo fi = new FileInfo(LOGFILEPATH);
-
-                // The test is strictly greater, so a file of exactly 5242880 bytes is kept, and
-                // rotation happens on the next write after that.
-                if (fi.Length > LOGFILESIZE)
-
-                {
-
-                    // if the log file size has exceeded the limit, create a new empty one
-
-                    string OLDLOGFILE = basePath + OLDLOGFILENAME;
-
-                    // File.Move throws if the target exists, so the older copy has to be deleted
-                    // before the current file can take its name.
-                    if (File.Exists(OLDLOGFILE))
-
-                    {
-
-                        File.Delete(OLDLOGFILE);
-
-                    }
-
-                    File.Move(LOGFILEPATH, OLDLOGFILE);
-
-                }
-
-            }
-
-            else
-
-            {
-
-                if (!Directory.Exists(basePath))
-
-                {
-
-                    Directory.CreateDirectory(basePath);
-
-                }
-
-
-
-                // Close is called at once because File.Create returns an open stream, and the
-                // StreamWriter below could not open the file while that stream is held.
-                File.Create(LOGFILEPATH).Close();
-
-
-
-                //Set security setting for this file where the platform has ACLs (Mono has none)
-
-                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-
-                {
-
-                FileSecurity fs = File.GetAccessControl(LOGFILEPATH);
-
-                fs.AddAccessRule(new FileSystemAccessRule("Everyone",
-
-                                                        FileSystemRights.FullControl,
-
-                                                        AccessControlType.Allow));
-
-
-
-                File.SetAccessControl(LOGFILEPATH, fs);
-
-                }
-
-            }
-
-
-
-            // write string to the file with the lock
-
+            // The file checks, the rotation and the write all run under the lock, so two threads
+            // never create, move or write the file at once.
             lock (logLock)
 
             {
+
+                if (File.Exists(LOGFILEPATH))
+
+                {
+
+                    // Checking the size/time of discovery log file.
+
+                    FileInfo fi = new FileInfo(LOGFILEPATH);
+
+                    // The test is strictly greater, so a file of exactly 5242880 bytes is kept, and
+                    // rotation happens on the next write after that.
+                    if (fi.Length > LOGFILESIZE)
+
+                    {
+
+                        // if the log file size has exceeded the limit, create a new empty one
+
+                        string OLDLOGFILE = basePath + OLDLOGFILENAME;
+
+                        // File.Move throws if the target exists, so the older copy has to be deleted
+                        // before the current file can take its name.
+                        if (File.Exists(OLDLOGFILE))
+
+                        {
+
+                            File.Delete(OLDLOGFILE);
+
+                        }
+
+                        File.Move(LOGFILEPATH, OLDLOGFILE);
+
+                    }
+
+                }
+
+                else
+
+                {
+
+                    if (!Directory.Exists(basePath))
+
+                    {
+
+                        Directory.CreateDirectory(basePath);
+
+                    }
+
+
+
+                    // Close is called at once because File.Create returns an open stream, and the
+                    // StreamWriter below could not open the file while that stream is held.
+                    File.Create(LOGFILEPATH).Close();
+
+
+
+                    //Set security setting for this file where the platform has ACLs (Mono has none)
+
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+
+                    {
+
+                    FileSecurity fs = File.GetAccessControl(LOGFILEPATH);
+
+                    fs.AddAccessRule(new FileSystemAccessRule("Everyone",
+
+                                                            FileSystemRights.FullControl,
+
+                                                            AccessControlType.Allow));
+
+
+
+                    File.SetAccessControl(LOGFILEPATH, fs);
+
+                    }
+
+                }
+
+
+
 
                 using (StreamWriter sw = new StreamWriter(LOGFILEPATH, true))
 
@@ -2936,7 +2995,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             // and '?' is not in the rejected set. A null name throws here.
             str = Encoding.ASCII.GetString(Encoding.ASCII.GetBytes(str));
 
-            str.Trim();
+            str = str.Trim();
 
             if (str.Length != validRecLenth)
 
