@@ -39,7 +39,7 @@ namespace ConsoleHost
             { "Unown", Unown },
             { "Inventory-System", Inventory },
             { "RecordLogAll-System", RecordLog },
-            { "Get-Settings", (data, request, raw) => Reply(data["DASHSettings"]) },
+            { "Get-Settings", (data, request, raw) => data["DASHSettings"] == null ? Reply() : Reply(data["DASHSettings"]) },
         };
 
         public static string[] Request(string[] request)

@@ -87,6 +87,47 @@ namespace DashUI.Tests
             Label status = Find<Label>(OpenOn("16777221", "DASH-PC02"), "lblStatus");
             Assert.Equal("No boot configuration found on the device.", status.Text);
             Assert.True(status.Visible);
+
+            // Clearing the next-boot flag fails: its failure is shown.
+            EditData(d => d["Systems"][0]["BootConfigurations"][0]["BootConfigIsNext"] = 1);
+            dialog = OpenOn("16777220", "DASH-PC01");
+            EditData(d => d["Systems"][0]["BootConfigurations"][0].Remove());
+            Find<RadioButton>(dialog, "IsNext").PerformClick();
+            Find<RadioButton>(dialog, "IsNext").PerformClick();
+            Assert.False(Find<RadioButton>(dialog, "IsNext").Checked);
+            Find<Button>(dialog, "btnsave").PerformClick();
+            Label next = Find<Label>(dialog, "lblMsgIsnext");
+            WaitFor(() => next.Visible);
+            Assert.Equal("Setting the next boot configuration failed.", next.Text);
+            Assert.False(Find<PictureBox>(dialog, "busyImage").Visible);
+        }
+
+        [Fact]
+        public void AUserWithoutTheRightCannotChangeTheFlags()
+        {
+            EditData(d => d["SMS_Admin"][0]["Roles"] = new JArray(0));
+            BootConfiguration dialog = OpenOn("16777220", "DASH-PC01");
+            Assert.Equal("You do not have the permission to perform this operation.", Find<Label>(dialog, "lblResultmsg").Text);
+            Assert.False(Find<CheckBox>(dialog, "IsDefault").Enabled);
+            Assert.False(Find<RadioButton>(dialog, "IsNext").Enabled);
+            Assert.False(Find<RadioButton>(dialog, "IsNextSingle").Enabled);
+        }
+
+        [Fact]
+        public void NextBootRadiosFollowTheSelectedConfiguration()
+        {
+            EditData(d =>
+            {
+                d["Systems"][0]["BootConfigurations"][0]["BootConfigIsNext"] = 0;
+                d["Systems"][0]["BootConfigurations"][1]["BootConfigIsNext"] = 1;
+            });
+            BootConfiguration dialog = OpenOn("16777220", "DASH-PC01");
+            RadioButton next = Find<RadioButton>(dialog, "IsNext");
+            Assert.False(next.Enabled);
+            Find<ComboBox>(dialog, "cmbboxconfigname").SelectedIndex = 1;
+            Assert.True(next.Enabled);
+            Assert.True(next.Checked);
+            Assert.False(Find<Button>(dialog, "btnsave").Enabled);
         }
     }
 }

@@ -57,11 +57,48 @@ namespace DashUI.Tests
             Assert.Equal("-h localhost", StartAndWait(OpenOn("16777221", "DASH-PC02")));
             WaitFor(() => (string)Data["Systems"][1]["KVMServices"][0]["RedirectionStatus"] == "Disabled");
 
-            // On DASH-PC01 the other service than the preselected one: its instance 0 names the Connect viewer.
+            // On DASH-PC01 the other service than the preselected one, behind a service that is not
+            // listed: its instance 0 names the Connect viewer.
+            EditData(d => ((JArray)d["Systems"][0]["KVMServices"]).Insert(0, JObject.Parse(
+                "{ 'RedirectionInstance': 7, 'RedirectionSAPName': 'Serial', 'RedirectionProtocol': 'SOL', 'MaxCurrentEnabledSAPs': 1, 'RedirectionStatus': 'Disabled' }")));
             BootToBIOS chosen = OpenOn("16777220", "DASH-PC01");
             Find<ComboBox>(chosen, "cmbSlctProtocol").SelectedIndex = 0;
+            Assert.Equal("VNC-RFB-BDA", Find<Label>(chosen, "lblTextProtocol").Text);
             Assert.Equal("-h localhost", StartAndWait(chosen));
             WaitFor(() => Data["Systems"][0]["KVMServices"].All(s => (string)s["RedirectionStatus"] == "Disabled"));
+        }
+
+        [Fact]
+        public void FailuresShowTheirMessageAndLeaveCloseEnabled()
+        {
+            // Without the right, Start is never enabled, not even while the rights are checked.
+            EditData(d => d["SMS_Admin"][0]["Roles"] = new JArray(0));
+            Func<bool> startEnabled = null;
+            BootToBIOS restricted = Open<BootToBIOS>(d => startEnabled = EverEnabled(Find<Button>(d, "btnConnect")), "ResourceID=16777220", "Name=DASH-PC01");
+            WaitFor(() => Find<Button>(restricted, "btnCancel").Enabled);
+            Assert.Equal("You do not have the permission to perform this operation.", Find<Label>(restricted, "lblStatusInfo").Text);
+            Assert.False(startEnabled());
+            EditData(d => d["SMS_Admin"][0]["Roles"] = new JArray(0, 2, 11));
+
+            // The site server does not answer the start.
+            BootToBIOS dialog = OpenOn("16777221", "DASH-PC02");
+            EditData(d => d["Site"]["Servers"] = new JArray());
+            Find<Button>(dialog, "btnConnect").PerformClick();
+            Label status = Find<Label>(dialog, "lblStatusInfo");
+            WaitFor(() => status.Visible);
+            Assert.Equal("KVM redirection operation failed.", status.Text);
+            Assert.True(Find<Button>(dialog, "btnCancel").Enabled);
+            Assert.Equal(new[] { "LANLETRA KVM 0" }, Find<ComboBox>(dialog, "cmbSlctProtocol").Items.Cast<string>());
+            EditData(d => d["Site"]["Servers"] = new JArray("SITESERVER01"));
+
+            // The viewer of the preselected service is not installed.
+            Environment.SetEnvironmentVariable("AMDKVMViewer_64", amps + "none");
+            dialog = OpenOn("16777220", "DASH-PC01");
+            Find<Button>(dialog, "btnConnect").PerformClick();
+            Label error = Find<Label>(dialog, "lblError");
+            WaitFor(() => error.Visible);
+            Assert.Equal("KVM redirection operation failed.", error.Text);
+            Assert.True(Find<Button>(dialog, "btnCancel").Enabled);
         }
 
         [Fact]
@@ -71,6 +108,11 @@ namespace DashUI.Tests
             string certs = amps + "certs/";
             Assert.Equal("-h localhost -u kvm -i " + certs + "KVMSSHKey -r cloud.lab.local -rc " + certs + "consolecert.pem -rk " + certs + "consolecert.pem -rca " + certs + "acmscert.pem",
                 StartAndWait(OpenOn("16777220", "DASH-PC01")));
+
+            // Settings that the provider does not hold add none. (The viewer's session leaves its
+            // service enabled.)
+            EditData(d => { d.Remove("DASHSettings"); d["Systems"][0]["KVMServices"][1]["RedirectionStatus"] = "Disabled"; });
+            Assert.Equal("-h localhost -u kvm -i " + certs + "KVMSSHKey", StartAndWait(OpenOn("16777220", "DASH-PC01")));
         }
 
         [Fact]

@@ -40,10 +40,25 @@ namespace DashUI.Tests
 
         protected static T Open<T>(params string[] properties) where T : SmsCustomDialog, new()
         {
+            return Open<T>(dialog => { }, properties);
+        }
+
+        /// <summary>As the console opens it, with a step on the dialog before it is shown.</summary>
+        protected static T Open<T>(Action<T> beforeShow, params string[] properties) where T : SmsCustomDialog, new()
+        {
             T dialog = new T();
+            beforeShow(dialog);
             dialog.Initialize(typeof(T).Assembly, new SmsFormData(), Program.CreatePageData(properties));
             dialog.Show();
             return dialog;
+        }
+
+        /// <summary>Whether the button becomes enabled from now on.</summary>
+        protected static Func<bool> EverEnabled(Button button)
+        {
+            bool enabled = false;
+            button.EnabledChanged += delegate { enabled |= button.Enabled; };
+            return () => enabled;
         }
 
         /// <summary>Pumps the dialog's messages until the condition holds.</summary>

@@ -48,6 +48,9 @@ namespace DashUI.Tests
                 Find<Button>(schedule, "btnOK").PerformClick();
             });
             Find<Button>(dialog, "btnSchedule").PerformClick();
+            // Opened again and cancelled, the schedule stays as it was set.
+            WhenShown<Schedule>(schedule => Find<Button>(schedule, "btnCancel").PerformClick());
+            Find<Button>(dialog, "btnSchedule").PerformClick();
             string description = "'Discovery' Starts on " + start.ToString("M/d/yyyy") + " 9:00:00 AM  Occurs every 2 weeks on Monday for 28 days";
             Assert.Equal(description, Find<Label>(dialog, "lblSceduleDesc").Text);
 
@@ -59,6 +62,27 @@ namespace DashUI.Tests
             Assert.Equal(1, (int)task["Status"]);
             Assert.Equal(new DateTimeOffset(start).ToUnixTimeSeconds().ToString(), (string)task["NextRunTime"]);
             Assert.Equal(2, Data["SMS_R_DASHSystems_2_0_0"].Count());
+        }
+
+        [Fact]
+        public void FailuresShowTheirMessageAndLeaveCloseEnabled()
+        {
+            // The site server that takes the request does not answer.
+            DiscoverOnCollection dialog = OpenOnDashLab();
+            EditData(d => d["SMS_Site"][0]["ServerName"] = "SITESERVER09");
+            Assert.Equal("Discovery operation failed.", Apply(dialog));
+            Assert.True(Find<Button>(dialog, "btnNo").Enabled);
+
+            // The SMS Provider does not answer, when Apply is clicked or already when the dialog opens.
+            EditData(d => d["SMS_Site"][0]["ServerName"] = "SITESERVER01");
+            dialog = OpenOnDashLab();
+            EditData(d => d["Site"]["Servers"] = new JArray());
+            Assert.Equal("Discovery operation failed.", Apply(dialog));
+            Assert.False(Find<PictureBox>(dialog, "busyImage").Visible);
+
+            Label result = Find<Label>(Open<DiscoverOnCollection>("CollectionID=LAB00010"), "lblResult");
+            WaitFor(() => result.Visible);
+            Assert.Equal(" Discovery on collection  failed: could not connect to the site server.", result.Text);
         }
 
         [Fact]

@@ -36,6 +36,10 @@ namespace DashUI.Tests
             Assert.Equal("3", Find<Label>(details, "lblrecordidValue").Text);
             Assert.Equal("Audit Log", Find<Label>(details, "lblmsgidValue").Text);
             Assert.False(next.Enabled);
+
+            // Closed by its title bar instead of its Close button, the details are let go as well.
+            details.Close();
+            Assert.Null(dialog.smd);
         }
 
         [Fact]

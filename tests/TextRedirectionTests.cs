@@ -87,6 +87,14 @@ namespace DashUI.Tests
 
             EditData(d => d["Systems"].Last.Remove());
             Assert.Equal("Text redirection failed: Device 16777222 is not known.", Find<Label>(OpenOn("16777222", "LEGACY-PC03"), "lblError").Text);
+
+            // Without the right, Connect is never enabled, not even while the rights are checked.
+            EditData(d => d["SMS_Admin"][0]["Roles"] = new JArray(0));
+            Func<bool> connectEnabled = null;
+            TextRedirection restricted = Open<TextRedirection>(d => connectEnabled = EverEnabled(Find<Button>(d, "btnConnect")), "ResourceID=16777220", "Name=DASH-PC01");
+            WaitFor(() => Find<Button>(restricted, "btnCancel").Enabled);
+            Assert.Equal("You do not have the permission to perform this operation.", Find<Label>(restricted, "lblStatusInfo").Text);
+            Assert.False(connectEnabled());
         }
     }
 }

@@ -26,6 +26,8 @@ namespace DashUI.Tests
         public void UnownsADeviceThatSupportsIt()
         {
             Unown dialog = OpenUnown("16777220", "DASH-PC01");
+            // The console machine need not have the install folder's variable for this.
+            System.Environment.SetEnvironmentVariable("AMPS_INSTALL_DIR", null);
             Find<Button>(dialog, "btnConnect").PerformClick();
             Label status = Find<Label>(dialog, "lblStatusInfo");
             WaitFor(() => status.Visible);
@@ -42,6 +44,12 @@ namespace DashUI.Tests
             Unown dialog = OpenUnown("16777221", "DASH-PC02");
             Assert.Equal("Unown not supported on this device.", Find<Label>(dialog, "lblStatusInfo").Text);
             Assert.False(Find<Button>(dialog, "btnConnect").Enabled);
+
+            // The SMS Provider does not answer.
+            EditData(d => d["Site"]["Servers"] = new Newtonsoft.Json.Linq.JArray());
+            Label status = Find<Label>(Open<Unown>("ResourceID=16777220", "Name=DASH-PC01"), "lblStatusInfo");
+            WaitFor(() => status.Visible);
+            Assert.Equal("Unown device failed: could not connect to the site server.", status.Text);
         }
 
         [Fact]
