@@ -632,7 +632,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (cmbSlctProtocol.Items.Count > 0)
             {
                 // The combo holds only the filtered entries, so the entry is found by its text.
-                var desc = SelectedRedirection().MaxCurrentEnabledSAPs.ToString();
+                Address selected = SelectedRedirection();
+                var desc = selected.MaxCurrentEnabledSAPs.ToString();
                 if (desc.EndsWith("."))
                 {
                     lblTextDesc.Text = desc;
@@ -641,9 +642,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 {
                     lblTextDesc.Text = desc.Trim();
                 }
-                lblTextProtocol.Text = SelectedRedirection().RedirectionProtocol.ToString();
-                lblTextStatus.Text = SelectedRedirection().RedirectionStatus.ToString();
-                btnConnect.Enabled = mbAuthorized && SelectedRedirection().RedirectionStatus.ToString().Equals("Disabled");
+                lblTextProtocol.Text = selected.RedirectionProtocol.ToString();
+                lblTextStatus.Text = selected.RedirectionStatus.ToString();
+                btnConnect.Enabled = mbAuthorized && selected.RedirectionStatus.ToString().Equals("Disabled");
             }
         }
          
