@@ -8,24 +8,24 @@ namespace JsonParser
     {
         public static void Serialize(T serliazableObject, ref string jsonString)
         {
-            using (MemoryStream stream1 = new MemoryStream())
+            using (MemoryStream stream = new MemoryStream())
             {
                 DataContractJsonSerializer jsonSerializer = new
                 DataContractJsonSerializer(typeof(T));
-                jsonSerializer.WriteObject(stream1, serliazableObject);
-                byte[] jsonBytes = stream1.ToArray();
+                jsonSerializer.WriteObject(stream, serliazableObject);
+                byte[] jsonBytes = stream.ToArray();
                 jsonString = Encoding.UTF8.GetString(jsonBytes, 0, jsonBytes.Length);
             }
         }
 
         public static void Deserialize(ref T deserliazableObject, string jsonString)
         {
-            using (MemoryStream stream1 = new
+            using (MemoryStream stream = new
             MemoryStream(Encoding.UTF8.GetBytes(jsonString)))
             {
                 DataContractJsonSerializer jsonSerializer = new
                 DataContractJsonSerializer(typeof(T));
-                deserliazableObject = (T)jsonSerializer.ReadObject(stream1);
+                deserliazableObject = (T)jsonSerializer.ReadObject(stream);
             }
         }
 

@@ -332,17 +332,17 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 IPInterfaceReq.IPInterfaceInstance = 0;
                 JsonParser.JsonSerializable<IPInterfaceRequest>.Serialize(IPInterfaceReq, ref input[1]);
 
-                string[] response1 = utils.RequestProvider(ref input, ref nStatus);
+                string[] response = utils.RequestProvider(ref input, ref nStatus);
 
                 // A status of -1 leaves the error fields at the values of a new AMPSError. A null
                 // response with any other status is reported as -2.
                 if (nStatus != -1)
                 {
-                    if (response1 != null)
+                    if (response != null)
                     {
-                        if (response1.Length >= 1)
+                        if (response.Length >= 1)
                         {
-                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response1[0]);
+                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response[0]);
 
                             if (ampsError.ErrorCode == 0)
                             {
@@ -356,7 +356,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                         // stays empty, no management or non-management address is
                                         // found, and the viewer host comes from the start
                                         // response.
-                                        InitializeIPInterface(response1);
+                                        InitializeIPInterface(response);
                                     }
 
                                 }
@@ -371,11 +371,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
             }
 
-            catch (Exception excpt_iNIC)
+            catch (Exception ex)
             {
 
-                utils.LogMessage(MessageType.Error, excpt_iNIC.Message);
-                utils.LogMessage(MessageType.Error, excpt_iNIC.StackTrace);
+                utils.LogMessage(MessageType.Error, ex.Message);
+                utils.LogMessage(MessageType.Error, ex.StackTrace);
             }
 
 
@@ -403,15 +403,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 KVMRedirectionReq.RedirectionInstance = 0;
                 JsonParser.JsonSerializable<KVMRedirectionRequest>.Serialize(KVMRedirectionReq, ref input[1]);
 
-                string[] response1 = utils.RequestProvider(ref input, ref nStatus);
+                string[] response = utils.RequestProvider(ref input, ref nStatus);
 
                 if (nStatus != -1)
                 {
-                    if (response1 != null)
+                    if (response != null)
                     {
-                        if (response1.Length >= 1)
+                        if (response.Length >= 1)
                         {
-                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response1[0]);
+                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response[0]);
 
                             if (ampsError.ErrorCode == 0)
                             {
@@ -422,7 +422,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                                         // Both Invokes block until the UI thread has run them, so
                                         // the list and the combo are complete before the worker
                                         // reads the tuple.
-                                        grpboxKVMRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeKVMRedirection), new object[] { response1 });
+                                        grpboxKVMRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeKVMRedirection), new object[] { response });
                                         grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(FillKVMRedirectionDetails));
                                     }
 
@@ -438,11 +438,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
             }
 
-            catch (Exception excpt_iNIC)
+            catch (Exception ex)
             {
 
-                utils.LogMessage(MessageType.Error, excpt_iNIC.Message);
-                utils.LogMessage(MessageType.Error, excpt_iNIC.StackTrace);
+                utils.LogMessage(MessageType.Error, ex.Message);
+                utils.LogMessage(MessageType.Error, ex.StackTrace);
             }
 
 
@@ -474,27 +474,27 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// <summary>
         /// Element 0 of the response is the error header, so the records start at index 1.
         /// </summary>
-        private void InitializeIPInterface(string[] response1)
+        private void InitializeIPInterface(string[] response)
         {
             // A single instance is reused for every element. Whether each Add stores a separate
             // record depends on whether Deserialize replaces the object through the ref parameter.
             IPEnumerate = new IPInterface();
-            for (int i = 1; i < response1.Length; i++)
+            for (int i = 1; i < response.Length; i++)
             {
-                JsonParser.JsonSerializable<IPInterface>.Deserialize(ref IPEnumerate, response1[i]);
+                JsonParser.JsonSerializable<IPInterface>.Deserialize(ref IPEnumerate, response[i]);
 
                 IPInterfaceEnumerate.Add(IPEnumerate);
             }
         }
 
-        private void InitializeKVMRedirection(string[] response1)
+        private void InitializeKVMRedirection(string[] response)
         {
             // Index 0 is the AMPSError header. The records start at index 1. One object is reused
             // across the loop, just as in InitializeIPInterface.
             RedirectEnumerate = new Address();
-            for (int i = 1; i < response1.Length; i++)
+            for (int i = 1; i < response.Length; i++)
             {
-                JsonParser.JsonSerializable<Address>.Deserialize(ref RedirectEnumerate,response1[i]); 
+                JsonParser.JsonSerializable<Address>.Deserialize(ref RedirectEnumerate,response[i]); 
 
                 KVMRedirectionEnumerate.Add(RedirectEnumerate);
             }
@@ -713,10 +713,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             // Start and the later disable go to the service chosen in the combo box.
             instanceNo = Convert.ToUInt32(grpboxKVMRedirection.Invoke(new UpdateInstance(GetInstanceNo)));
-            string[] response1 = sendKVMRedirectionCommand("KVMRStart-System", utils.ResourceID, instanceNo, Redirection_Action.StartKVM);
+            string[] response = sendKVMRedirectionCommand("KVMRStart-System", utils.ResourceID, instanceNo, Redirection_Action.StartKVM);
             KVMRedirectionStart kvmRedirection = new KVMRedirectionStart();
 
-            if (response1 != null)
+            if (response != null)
             {
                 AMPSError ampsError = new AMPSError();
 
@@ -724,13 +724,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 // try block below.
                 var ampsdir = Environment.GetEnvironmentVariable("AMPS_INSTALL_DIR") ?? string.Empty;
                 var exePath = Path.Combine(ampsdir, "bin", "ui");
-                // response1[0] is the error header, and the session details are read from
-                // response1[1] only if that element exists.
-                JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response1[0]);
+                // response[0] is the error header, and the session details are read from
+                // response[1] only if that element exists.
+                JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response[0]);
 
-                if (ampsError.ErrorCode == 0 && response1.Length>1)
+                if (ampsError.ErrorCode == 0 && response.Length>1)
                 {
-                    JsonParser.JsonSerializable<KVMRedirectionStart>.Deserialize(ref kvmRedirection, response1[1]);
+                    JsonParser.JsonSerializable<KVMRedirectionStart>.Deserialize(ref kvmRedirection, response[1]);
                     if (kvmRedirection.ExecutableName.ToLower() == "amdkvmviewer")
                     {
                         utils.LogMessage(MessageType.Info, "Launching LANLETRA KVM QT Viewer on : " + kvmRedirection.Hostname.ToString());
@@ -864,21 +864,21 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 string[] input = new string[1];
                 input[0] = "Get-Settings";
 
-                string[] response1 = utils.RequestSelectedProvider(ref input, ref nStatus);
+                string[] response = utils.RequestSelectedProvider(ref input, ref nStatus);
 
                 if (nStatus != -1)
                 {
-                    if (response1 != null)
+                    if (response != null)
                     {
-                        if (response1.Length >= 1)
+                        if (response.Length >= 1)
                         {
 
-                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response1[0]);
+                            JsonParser.JsonSerializable<AMPSError>.Deserialize(ref ampsError, response[0]);
 
                             // The settings are read only when the reply carries them after its header.
-                            if (ampsError.ErrorCode == 0 && response1.Length > 1)
+                            if (ampsError.ErrorCode == 0 && response.Length > 1)
                             {
-                                JsonParser.JsonSerializable<DASHSettings>.Deserialize(ref ACMSConfiguration, response1[1]);
+                                JsonParser.JsonSerializable<DASHSettings>.Deserialize(ref ACMSConfiguration, response[1]);
 
                                 if (ACMSConfiguration.CloudEnable != 0)
                                 {
@@ -1017,9 +1017,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (!mbDisableKVMBit)
                 return;
 
-            string[] response1 = sendKVMRedirectionCommand("KVMRDisable-System", utils.ResourceID, instanceNo, Redirection_Action.Disable);
+            string[] response = sendKVMRedirectionCommand("KVMRDisable-System", utils.ResourceID, instanceNo, Redirection_Action.Disable);
 
-            if (response1 != null)
+            if (response != null)
             {
                 utils.LogMessage(MessageType.Info, "BootToBIOS Redirection Disconnect successful.");
             }

@@ -121,7 +121,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /* Reads the Global DASH Capable Check from DB the first time */
         public static void ReadDashCapableCheck (ResultObjectBase resultObject )
         {
-            const string newLocal = "SMS_R_DASHSettings_2_0_0";
+            const string settingsClass = "SMS_R_DASHSettings_2_0_0";
 
             string siteServer = getProviderMachineName(resultObject);
 
@@ -137,7 +137,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             WqlConnectionManager mg = Connect(siteServer);
             if (mg != null)
             {
-                string q = "select DASHCapableCheck from " + newLocal;
+                string q = "select DASHCapableCheck from " + settingsClass;
                 try
                 {
                     //In normal scenario only one result will show up for above query

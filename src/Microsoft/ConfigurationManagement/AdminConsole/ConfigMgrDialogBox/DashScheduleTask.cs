@@ -290,8 +290,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         // Unspecified kind as UTC. For example, 3600 becomes 01:00 UTC on the
                         // epoch day, is converted to local time, and then has 2 minutes subtracted
                         // before being shown in 12-hour form with AM/PM.
-                        DateTime d2 = date1970.ToLocalTime().Subtract(new TimeSpan(0, 0, 2, 0));
-                        dgPSR.Rows[rowNum].Cells["clmNextruntime"].Value = d2.ToString("yyyy-MM-dd hh:mm tt", CultureInfo.InvariantCulture);
+                        DateTime localRunTime = date1970.ToLocalTime().Subtract(new TimeSpan(0, 0, 2, 0));
+                        dgPSR.Rows[rowNum].Cells["clmNextruntime"].Value = localRunTime.ToString("yyyy-MM-dd hh:mm tt", CultureInfo.InvariantCulture);
                     }
                     else
                         dgPSR.Rows[rowNum].Cells["clmNextruntime"].Value = "-";

@@ -314,15 +314,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             utils.LogMessage(MessageType.Error, lblStatusInfo.Text);
         }
 
-        private void InitializeDiskInfo(string[] response1)
+        private void InitializeDiskInfo(string[] response)
         {
             DiskInfo Diskinfo = new DiskInfo();
             // Index 0 of the response holds the AMPSError header, which the caller has already
             // checked. The disk records start at index 1, so a response of length 1 leaves the
             // list empty and the dialog shows "NoDiskInfo".
-            for (int i = 1; i < response1.Length; i++)
+            for (int i = 1; i < response.Length; i++)
             {
-                JsonParser.JsonSerializable<DiskInfo>.Deserialize(ref Diskinfo, response1[i]);
+                JsonParser.JsonSerializable<DiskInfo>.Deserialize(ref Diskinfo, response[i]);
                 DiskInfoEnumerate.Add(Diskinfo);
             }
         }

@@ -269,33 +269,33 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private Tuple<int, int, string> QueryTextRedirection()
         {
             int resCode = 0;
-            string[] Response = new string[2];
-            Response[0] = "TextREnumerate-System";
+            string[] request = new string[2];
+            request[0] = "TextREnumerate-System";
             TextRedirectionRequest TextRedirectionObject = new TextRedirectionRequest();
             TextRedirectionObject.ResourceID = utils.ResourceID;
             TextRedirectionObject.RedirectionInstance = 0;
             //Using Json Serializer
-            JsonParser.JsonSerializable<TextRedirectionRequest>.Serialize(TextRedirectionObject, ref Response[1]);
+            JsonParser.JsonSerializable<TextRedirectionRequest>.Serialize(TextRedirectionObject, ref request[1]);
 
-            string[] response1 = utils.RequestProvider(ref Response, ref resCode);
+            string[] response = utils.RequestProvider(ref request, ref resCode);
             AMPSError error = new AMPSError();
             // The UI is filled from inside this worker call, before the join in
             // TextRedirectionTasks, so the combo box is already bound when the result codes are
             // checked.
             if (resCode != -1)
             {
-                if (response1 != null)
+                if (response != null)
                 {
                     // Element 0 is always an AMPSError; any further elements are one service each.
-                    if (response1.Length >= 1)
+                    if (response.Length >= 1)
                     {
-                        JsonParser.JsonSerializable<AMPSError>.Deserialize(ref error, response1[0]);
+                        JsonParser.JsonSerializable<AMPSError>.Deserialize(ref error, response[0]);
 
                         if (error.ErrorCode == 0)
                         {
                             if (this.InvokeRequired)
                             {
-                                grpboxTxtRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeTextRedirection), new object[] { response1 });
+                                grpboxTxtRedirection.Invoke(new UpdateUIWithStringArrayParameter(InitializeTextRedirection), new object[] { response });
                                 grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(FillTextRedirectionDetails));
                             }
                         }
@@ -333,12 +333,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// each pass. The list therefore holds the same reference several times, and every entry
         /// shows the last element's values.
         /// </summary>
-        private void InitializeTextRedirection(string[] response1)
+        private void InitializeTextRedirection(string[] response)
         {
             RedirectEnumerate = new TextRedirectionEmumerate();
-            for (int i = 1; i < response1.Length; i++)
+            for (int i = 1; i < response.Length; i++)
             {
-                JsonParser.JsonSerializable<TextRedirectionEmumerate>.Deserialize(ref RedirectEnumerate, response1[i]);
+                JsonParser.JsonSerializable<TextRedirectionEmumerate>.Deserialize(ref RedirectEnumerate, response[i]);
                 TREnumerate.Add(RedirectEnumerate);
             }
         }
@@ -521,20 +521,20 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (isRunning)
             {
                 //Send TextRedirectionDisable command to AMPS
-                string[] respond4 = sendTextRedirectionCommand("TextRDisable-System", utils.ResourceID, 0);
+                string[] disableResponse = sendTextRedirectionCommand("TextRDisable-System", utils.ResourceID, 0);
                 // A null response to the disable request is not treated as failure, and the
                 // connect request still goes ahead.
-                if (respond4 != null)
+                if (disableResponse != null)
                 {
-                    AMPSError error4 = new AMPSError();
-                    JsonParser.JsonSerializable<AMPSError>.Deserialize(ref error4, respond4[0]);
-                    if (error4.ErrorCode != 0)
+                    AMPSError disableError = new AMPSError();
+                    JsonParser.JsonSerializable<AMPSError>.Deserialize(ref disableError, disableResponse[0]);
+                    if (disableError.ErrorCode != 0)
                     {
                         grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(makeControlsInvisible));
                         grpboxTxtRedirection.Invoke(new UpdateUIWhileProcessing(DisableButtons));
                         grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                         grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(DisableCombo));
-                        grpboxTxtRedirection.Invoke(new ShowTRStatus(ShowStatus), error4.ErrorMessage);
+                        grpboxTxtRedirection.Invoke(new ShowTRStatus(ShowStatus), disableError.ErrorMessage);
                         grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(EnableCancel));
                         return;
                     }

@@ -1870,19 +1870,19 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         {
 
-            string[] seporator = { "::" };
+            string[] fieldSeparator = { "::" };
 
 
 
-            string[] scheduleStrVec = scheduleStr.Split(seporator, StringSplitOptions.None);
+            string[] scheduleStrVec = scheduleStr.Split(fieldSeparator, StringSplitOptions.None);
 
-            string[] seporator1 = { ":" };
+            string[] partSeparator = { ":" };
 
-            string[] startTime = scheduleStrVec[0].Split(seporator1, StringSplitOptions.None);
+            string[] startTime = scheduleStrVec[0].Split(partSeparator, StringSplitOptions.None);
 
 
 
-            string[] dateTime = scheduleStrVec[1].Split(seporator1, StringSplitOptions.None);
+            string[] dateTime = scheduleStrVec[1].Split(partSeparator, StringSplitOptions.None);
 
             int year = Convert.ToInt32(startTime[0]);
 
@@ -2264,13 +2264,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 IResultObject collection = wqlConnection.GetInstance("SMS_Collection.CollectionID='" + EscapeWqlString(parentCollectionID) + "'");
 
-                Dictionary<string, object> parameters2 = new Dictionary<string, object>();
+                Dictionary<string, object> refreshParameters = new Dictionary<string, object>();
 
-                parameters2.Add("IncludeSubCollections", false);
+                refreshParameters.Add("IncludeSubCollections", false);
 
                 // Only the parent is refreshed; IncludeSubCollections is false, so other
                 // subcollections are not refreshed along with it.
-                collection.ExecuteMethod("RequestRefresh", parameters2);
+                collection.ExecuteMethod("RequestRefresh", refreshParameters);
 
                 #endregion
 
@@ -2343,15 +2343,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 {
 
-                    string subCollQuery2 = "Select Name from SMS_Collection where CollectionID = '" + EscapeWqlString(r["subCollectionID"].StringValue) + "'";
+                    string subCollNameQuery = "Select Name from SMS_Collection where CollectionID = '" + EscapeWqlString(r["subCollectionID"].StringValue) + "'";
 
 
 
-                    foreach (IResultObject r2 in wqlConnection.QueryProcessor.ExecuteQuery(subCollQuery2))
+                    foreach (IResultObject subColl in wqlConnection.QueryProcessor.ExecuteQuery(subCollNameQuery))
 
                     {
 
-                        if (DASHSubCollNameStr == r2["Name"].StringValue)
+                        if (DASHSubCollNameStr == subColl["Name"].StringValue)
 
                         {
 
@@ -2458,9 +2458,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         {
 
-            string est = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            string commonAppData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-            string basePath = est + System.IO.Path.DirectorySeparatorChar + productName + System.IO.Path.DirectorySeparatorChar;
+            string basePath = commonAppData + System.IO.Path.DirectorySeparatorChar + productName + System.IO.Path.DirectorySeparatorChar;
 
             string LOGFILEPATH = basePath + LOGFILENAME;
 
@@ -2989,7 +2989,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             // The name must be exactly 32 characters and must contain none of the listed
             // characters.
-            int validRecLenth = 32;
+            int validLength = 32;
 
             // The ASCII round trip turns each non-ASCII character into '?'. The length is kept,
             // and '?' is not in the rejected set. A null name throws here.
@@ -2997,7 +2997,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             str = str.Trim();
 
-            if (str.Length != validRecLenth)
+            if (str.Length != validLength)
 
             {
 
