@@ -197,7 +197,7 @@ namespace ConsoleHost
             return Reply();
         }
     
-        /// <summary>One BootConfigEmumerate per boot configuration of the device.</summary>
+        /// <summary>One BootConfigEnumerate per boot configuration of the device.</summary>
         private static string[] BootStatus(JObject data, JObject request, string[] raw)
         {
             return List(data, request, "BootConfigurations");
@@ -269,7 +269,7 @@ namespace ConsoleHost
     
         private static readonly string[] textFields = { "RedirectionInstance", "RedirectionSAPName", "RedirectionProtocol", "RedirectionPort", "RedirectionStatusCode", "RedirectionStatus" };
 
-        /// <summary>One TextRedirectionEmumerate per text redirection service (RedirectionStatusCode 2: in use).</summary>
+        /// <summary>One TextRedirectionEnumerate per text redirection service (RedirectionStatusCode 2: in use).</summary>
         private static string[] TextEnumerate(JObject data, JObject request, string[] raw)
         {
             return List(data, request, "TextServices", textFields);

@@ -46,7 +46,7 @@ namespace DashUI.Tests
         {
             BootConfiguration dialog = OpenOn("16777220", "DASH-PC01");
             ComboBox configurations = Find<ComboBox>(dialog, "cmbboxconfigname");
-            Assert.Equal(new[] { "Boot Configuration 1", "Boot Configuration 2" }, configurations.Items.Cast<BootConfigEmumerate>().Select(c => c.BootConfigName));
+            Assert.Equal(new[] { "Boot Configuration 1", "Boot Configuration 2" }, configurations.Items.Cast<BootConfigEnumerate>().Select(c => c.BootConfigName));
             Assert.Equal(new[] { "Hard Disk", "CD/DVD", "Network (PXE)", "USB" }, Order(Find<ListBox>(dialog, "listbox1")));
             Assert.True(Find<CheckBox>(dialog, "IsDefault").Checked);
             Assert.Equal("Yes", Find<Label>(dialog, "IsCurrent_label").Text);

@@ -26,7 +26,7 @@ namespace DashUI.Tests
         private static void ClickAndConfirm(DashScheduleTask dialog, DataGridView grid, int column, int row)
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
-            WhenShown<SchduleModifyMessage>(message => Find<Button>(message, "btnOK").PerformClick());
+            WhenShown<ScheduleModifyMessage>(message => Find<Button>(message, "btnOK").PerformClick());
             typeof(DashScheduleTask).GetMethod("dgPSR_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(dialog, new object[] { grid, new DataGridViewCellEventArgs(column, row) });
         }

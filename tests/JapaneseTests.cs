@@ -27,7 +27,7 @@ namespace DashUI.Tests
                 Assert.Equal("有効", grid.Rows[0].Cells["clmStatus"].Value);
 
                 grid.CurrentCell = grid.Rows[0].Cells[6];
-                WhenShown<SchduleModifyMessage>(message =>
+                WhenShown<ScheduleModifyMessage>(message =>
                 {
                     Assert.Equal("スケジュールされたタスクを無効にします。続行しますか?", Find<Label>(message, "lblMessage").Text);
                     Find<Button>(message, "btnOK").PerformClick();

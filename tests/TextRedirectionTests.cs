@@ -57,7 +57,7 @@ namespace DashUI.Tests
         public void ShowsTheSshServiceFirst()
         {
             TextRedirection dialog = OpenOn("16777220", "DASH-PC01");
-            Assert.Equal("SSH", ((TextRedirectionEmumerate)Find<ComboBox>(dialog, "cmbSlctProtocol").SelectedItem).RedirectionProtocol);
+            Assert.Equal("SSH", ((TextRedirectionEnumerate)Find<ComboBox>(dialog, "cmbSlctProtocol").SelectedItem).RedirectionProtocol);
             Assert.Equal("2222", Find<Label>(dialog, "lblTextPort").Text);
             Assert.Equal("Available", Find<Label>(dialog, "lblTextStatus").Text);
         }

@@ -26,7 +26,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         bool isChangedBootorderSave = false;
         /// <summary>
         /// True when the IsDefault checkbox differs from the loaded value of the selected
-        /// configuration. Validateconguration recomputes it on every control change.
+        /// configuration. ValidateConfiguration recomputes it on every control change.
         /// </summary>
         public bool IsDefaultchanged { get; private set; }
 
@@ -70,7 +70,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// Filled once by QueryBootConfig, in response order. The combo box binds to it, so
         /// cmbboxconfigname.SelectedIndex indexes straight into this list.
         /// </summary>
-        List<BootConfigEmumerate> cfglist = new List<BootConfigEmumerate>();
+        List<BootConfigEnumerate> cfglist = new List<BootConfigEnumerate>();
         /// <summary>
         /// This is the full device order to send. It holds the devices the user picked in listbox2
         /// first, followed by the rest of listbox1 in their original order.
@@ -169,7 +169,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         /// <summary>
         /// Maps the two radio buttons to the next-boot code. It uses the same table as
-        /// Validateconguration and FillBootDetails, so all three must change together. When both
+        /// ValidateConfiguration and FillBootDetails, so all three must change together. When both
         /// radios are enabled and both are checked, no branch matches and the previous value stays.
         /// </summary>
         private void ValidateIsnextSettings()
@@ -231,14 +231,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             NewbootOrder.Clear();
             PrepareNewBootOrder();
             bool isvalid = true;
-            List<string> OldbootOrdr = (List<string>)listbox1.DataSource;
+            List<string> OldbootOrder = (List<string>)listbox1.DataSource;
             if (listbox2.Items.Count > 0)
             {
                 // The index is safe because PrepareNewBootOrder adds every listbox1 device, so
                 // NewbootOrder is at least as long as the current list.
-                for (var i = 0; i < OldbootOrdr.Count; i++)
+                for (var i = 0; i < OldbootOrder.Count; i++)
                 {
-                    if (!OldbootOrdr[i].Equals(NewbootOrder[i]))
+                    if (!OldbootOrder[i].Equals(NewbootOrder[i]))
                     {
                         isvalid = true;
                         break;
@@ -283,12 +283,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public bool IsBootOrderEqual(List<string> newbootorder)
         {
             bool isvalid = true;
-            List<string> OldbootOrdr = (List<string>)listbox1.DataSource;
+            List<string> OldbootOrder = (List<string>)listbox1.DataSource;
             if (newbootorder.Any())
             {
-                for (var i = 0; i < OldbootOrdr.Count; i++)
+                for (var i = 0; i < OldbootOrder.Count; i++)
                 {
-                    if (!OldbootOrdr[i].Equals(newbootorder[i]))
+                    if (!OldbootOrder[i].Equals(newbootorder[i]))
                     {
                         isvalid = false;
                         break;
@@ -413,15 +413,15 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     {
                         if (ChangedNextConfiguration == 1)
                         {
-                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextFailurMsg));
+                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextFailureMsg));
                         }
                         else if (ChangedNextConfiguration == 3)
                         {
-                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextSingleFailurMsg));
+                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextSingleFailureMsg));
                         }
                         else
                         {
-                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextFailurMsg));
+                            lblflagmsg.Invoke(new UpdateUIWhenProcessingDone(SetIsNextFailureMsg));
                         }
                     }
                 }
@@ -429,7 +429,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(EnableClose));
                 // Apply is disabled after a run. A later control change re-enables it through
-                // Validateconguration.
+                // ValidateConfiguration.
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(DisableSave));
             }
             catch (Exception)
@@ -455,7 +455,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// <summary>
         /// This is a failure handler, so it re-enables the controls so the user can retry.
         /// </summary>
-        private void SetIsNextSingleFailurMsg()
+        private void SetIsNextSingleFailureMsg()
         {
             EnabledtheControls();
             busyImage.Visible = false;
@@ -467,7 +467,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             utils.LogMessage(MessageType.Error, lblMsgIsnext.Text);
         }
 
-        private void SetIsNextFailurMsg()
+        private void SetIsNextFailureMsg()
         {
             EnabledtheControls();
             busyImage.Visible = false;
@@ -510,7 +510,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// </summary>
         private bool SendBootConfigCommand()
         {
-            var devResource = new BootChagneRequest();
+            var devResource = new BootChangeRequest();
             devResource.ResourceID = (int)utils.ResourceID;
             devResource.BootInstance.BootConfigInstance = configinstance;
             devResource.BootInstance.BootDevices = NewbootOrder;
@@ -518,31 +518,31 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             string[] requestTask = new string[2];
             requestTask[0] = "BootChange-System";
             utils.LogMessage(MessageType.Info, "Sending Command'BootChange-System");
-            JsonParser.JsonSerializable<BootChagneRequest>.Serialize(devResource, ref requestTask[1]);
-            var resposne = utils.RequestProvider(requestTask);
-            var isCommandExcutionSuccess = utils.IsQueryExcutedSuccessfully(resposne);
-            if (isCommandExcutionSuccess)
+            JsonParser.JsonSerializable<BootChangeRequest>.Serialize(devResource, ref requestTask[1]);
+            var response = utils.RequestProvider(requestTask);
+            var isCommandExecutionSuccess = utils.IsQueryExecutedSuccessfully(response);
+            if (isCommandExecutionSuccess)
             {
                 // This is the audit entry. It records the Windows account running the console and
                 // the target system name, for both the success and the failure case.
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration change on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, LogMessage);
+                utils.LogToConsole(EventSeverity.Info, LogMessage);
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
             }
             else
             {
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Error, LogMessage);
+                utils.LogToConsole(EventSeverity.Error, LogMessage);
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
             }
-                return isCommandExcutionSuccess;
+                return isCommandExecutionSuccess;
         }
 
         private bool SendBootDefaultConfigCommand()
         {
-            var devResource = new BootChagneRequest
+            var devResource = new BootChangeRequest
             {
                 ResourceID = (int)utils.ResourceID,
                 BootInstance =
@@ -565,24 +565,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             utils.LogMessage(MessageType.Info, "Sending Command 'BootChange-IsDefault");
             string[] requestTask = new string[2];
             requestTask[0] = "BootChange-IsDefault";
-            JsonParser.JsonSerializable<BootChagneRequest>.Serialize(devResource, ref requestTask[1]);
-            var resposne = utils.RequestProvider(requestTask);
-            var isCommandExcutionSuccess = utils.IsQueryExcutedSuccessfully(resposne);
-            if (isCommandExcutionSuccess)
+            JsonParser.JsonSerializable<BootChangeRequest>.Serialize(devResource, ref requestTask[1]);
+            var response = utils.RequestProvider(requestTask);
+            var isCommandExecutionSuccess = utils.IsQueryExecutedSuccessfully(response);
+            if (isCommandExecutionSuccess)
             {
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration set default on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, LogMessage);
+                utils.LogToConsole(EventSeverity.Info, LogMessage);
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
             }
             else
             {
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration set default failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Error, LogMessage);
+                utils.LogToConsole(EventSeverity.Error, LogMessage);
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
             }
-            return isCommandExcutionSuccess;
+            return isCommandExecutionSuccess;
         }
 
         /// <summary>
@@ -591,7 +591,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// </summary>
         private bool SendBootIsnextConfigCommand()
         {
-            var devResource = new BootChagneRequest
+            var devResource = new BootChangeRequest
             {
                 ResourceID = (int)utils.ResourceID,
                 BootInstance =
@@ -607,24 +607,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             string[] requestTask = new string[2];
             requestTask[0] = "BootChange-IsNext";
             utils.LogMessage(MessageType.Info, "Sending Command'BootChange-IsNext");
-            JsonParser.JsonSerializable<BootChagneRequest>.Serialize(devResource, ref requestTask[1]);
-            var resposne = utils.RequestProvider(requestTask);
-            var isCommandExcutionSuccess = utils.IsQueryExcutedSuccessfully(resposne);
-            if (isCommandExcutionSuccess)
+            JsonParser.JsonSerializable<BootChangeRequest>.Serialize(devResource, ref requestTask[1]);
+            var response = utils.RequestProvider(requestTask);
+            var isCommandExecutionSuccess = utils.IsQueryExecutedSuccessfully(response);
+            if (isCommandExecutionSuccess)
             {
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration set next on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, LogMessage);
+                utils.LogToConsole(EventSeverity.Info, LogMessage);
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
             }
             else
             {
                 string LogMessage = "User <" + System.Environment.UserDomainName + "\\" + System.Environment.UserName + "> initiated boot configuration set next failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Error, LogMessage);
+                utils.LogToConsole(EventSeverity.Error, LogMessage);
                 grpbxbootconfig.Invoke(new UpdateUIWhenProcessingDone(showListbox));
                 lblResultmsg.Invoke(new UpdateUIWhenProcessingDone(UnHideControls));
             }
-            return isCommandExcutionSuccess;
+            return isCommandExecutionSuccess;
         }
 
         private void SetIsDefaultFailMsg()
@@ -711,7 +711,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 btnrev.Enabled = true;
             }
-            Validateconguration();
+            ValidateConfiguration();
 
         }
 
@@ -752,7 +752,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 btnrev.Enabled = false;
 
             }
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         /// <summary>
@@ -767,14 +767,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 listbox2.Visible = true;
                 btnrev.Visible = true;
                 btnfwd.Visible = true;
-                Validateconguration();
+                ValidateConfiguration();
             }
             else
             {
                 listbox2.Visible = false;
                 btnrev.Visible = false;
                 btnfwd.Visible = false;
-                Validateconguration();
+                ValidateConfiguration();
             }
         }
         #endregion ButtonActions
@@ -902,10 +902,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         JsonParser.JsonSerializable<AMPSError>.Deserialize(ref errorObject, response[0]);
                         if (errorObject.ErrorCode == 0)
                         {
-                            BootConfigEmumerate cfg = null;
+                            BootConfigEnumerate cfg = null;
                             for (int index = 1; index < response.Length; ++index)
                             {
-                                JsonParser.JsonSerializable<BootConfigEmumerate>.Deserialize(ref cfg, response[index]);
+                                JsonParser.JsonSerializable<BootConfigEnumerate>.Deserialize(ref cfg, response[index]);
                                 cfglist.Add(cfg);
                             }
                         }
@@ -958,7 +958,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// Example: if the loaded IsNext is 1 and the user clears both radios, the code becomes 2,
         /// so IsNextchanged is true and Apply is enabled.
         /// </summary>
-        private void Validateconguration()
+        private void ValidateConfiguration()
         {
             IsDefaultchanged = false;
             IsNextchanged = false;
@@ -971,11 +971,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 {
                     if (cfglist[i].BootConfigName.Equals(existingBootConfigInstanceName))
                     {
-                        bool isDefaultcbocked = IsDefault.Checked ? true : false;
+                        bool isDefaultChecked = IsDefault.Checked ? true : false;
                         // The "Yes" text is written by FillBootDetails and
                         // changeResourceForDevices, so this comparison has to match those
                         // literals.
-                        bool isCurrentcbocked = IsCurrent_label.Text.Trim() == "Yes" ? true : false;
+                        bool isCurrentChecked = IsCurrent_label.Text.Trim() == "Yes" ? true : false;
                         int isnextSelected = 0;
                         if (!IsNext.Enabled && !IsNextSingle.Enabled)
                         {
@@ -994,10 +994,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         {
                             isnextSelected = 2;
                         }
-                        if (cfglist[i].BootConfigIsDefault == isDefaultcbocked)
+                        if (cfglist[i].BootConfigIsDefault == isDefaultChecked)
                         {
                             IsDefaultchanged = false;
-                            if (cfglist[i].BootConfigIsCurrent == isCurrentcbocked)
+                            if (cfglist[i].BootConfigIsCurrent == isCurrentChecked)
                             {
                                 if (cfglist[i].BootConfigIsNext == isnextSelected)
                                 {
@@ -1043,7 +1043,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
         /// <summary>
         /// Binds the first configuration on load and mirrors its flags into the controls.
-        /// BootConfigIsNext 0 disables both next-boot radios, which Validateconguration then reads
+        /// BootConfigIsNext 0 disables both next-boot radios, which ValidateConfiguration then reads
         /// back as code 0.
         /// </summary>
         private void FillBootDetails()
@@ -1354,7 +1354,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         {
             isNextChecked = IsNext.Checked;
 
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         /// <summary>
@@ -1374,13 +1374,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 IsNext.Checked = true;
                 isNextChecked = false;
             }
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         private void IsNextSingle_CheckedChanged(object sender, EventArgs e)
         {
             isNextsingleChecked = IsNextSingle.Checked;
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         /// <summary>
@@ -1397,12 +1397,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 IsNextSingle.Checked = true;
                 isNextsingleChecked = false;
             }
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         private void IsDefault_CheckedChanged(object sender, EventArgs e)
         {
-            Validateconguration();
+            ValidateConfiguration();
         }
 
         private void DisableClose()

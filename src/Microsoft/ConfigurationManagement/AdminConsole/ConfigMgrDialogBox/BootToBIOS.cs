@@ -810,7 +810,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         {
                             string info_message_kvm_fail;
                             info_message_kvm_fail = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Boot to Bios session failed on the device <" + utils.SystemName + ">.";
-                            utils.LogToConsole(Eventss.Error, info_message_kvm_fail);
+                            utils.LogToConsole(EventSeverity.Error, info_message_kvm_fail);
                             grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                             lblSysName.Invoke(new UpdateUIWhenProcessingDone(makeControlsInvisible));
                             
@@ -987,7 +987,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             try
             {
                 info_message_kvm = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Boot to Bios session on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, info_message_kvm);
+                utils.LogToConsole(EventSeverity.Info, info_message_kvm);
                 grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                 grpboxKVMRedirection.Invoke(new UpdateUIWhileProcessing(ShowWindow));
 

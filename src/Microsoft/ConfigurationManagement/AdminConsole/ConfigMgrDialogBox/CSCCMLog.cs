@@ -26,7 +26,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// written is 0, 1 or 2.
         /// </summary>
         [DataMemberAttribute()]
-        public Eventss Severity;//.Info=0, Warn=1, Error=2
+        public EventSeverity Severity;//.Info=0, Warn=1, Error=2
 
             
     }

@@ -16,12 +16,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     public class SaveSchedulingInfo
     {
         public static DateTime startDateSelected;
-        public static DateTime endDateselected;
-        public static DateTime timSelected;
+        public static DateTime endDateSelected;
+        public static DateTime timeSelected;
         /// <summary>
         /// -1 marks that no recurrence pattern has been chosen yet.
         /// </summary>
-        public static int occurencePattern = -1;
+        public static int occurrencePattern = -1;
         /// <summary>
         /// Never reassigned by this class, so entries from an earlier schedule stay unless cleared
         /// before reuse.

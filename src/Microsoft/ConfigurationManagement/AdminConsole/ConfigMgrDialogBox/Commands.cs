@@ -24,7 +24,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public const string SupportedPowerStates = "PowerSupportedStates-System";
         public const string PowerStateChange = "PowerStateChange-System";
         public const string SupportedPowerStatesForCollection = "PowerSupportedStates-Collection";
-        public const string PowerStateChagneForCollection = "PowerStateChange-Collection";
+        public const string PowerStateChangeForCollection = "PowerStateChange-Collection";
         public const string BootStatusSystem = "BootStatus-System";
         public const string BootChangeSystem = "BootChange-System";
         /// <summary>
@@ -32,8 +32,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// or becomes the default.
         /// </summary>
         public const string BootChangeIsNext = "BootChange-IsNext";
-        public const string BootChangeIdDefault = "BootChange-IsDefault";
-        public const string TextRedirctionEnumerateSystem = "TextREnumerate-System";
+        public const string BootChangeIsDefault = "BootChange-IsDefault";
+        public const string TextRedirectionEnumerateSystem = "TextREnumerate-System";
         public const string TextRedirectionConnectSystem = "TextRConnect-System";
         public const string TextRedirectionDisableSystem = "TextRDisable-System";
         public const string USBRedirectionEnumerateSystem = "USBREnumerate-System";

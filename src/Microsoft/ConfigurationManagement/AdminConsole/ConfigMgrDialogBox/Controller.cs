@@ -8,7 +8,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     /// with the other side.
     /// </summary>
     [DataContract]
-    public class BootConfigEmumerate
+    public class BootConfigEnumerate
     {
         [DataMember]
         public int BootConfigInstance { get; set; }
@@ -37,7 +37,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public int ResourceID { get; set; }     
     }
     [DataContract]
-    class BootChagneRequest
+    class BootChangeRequest
     {
         [DataMember]
         public int ResourceID { get; set; }
@@ -46,14 +46,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// A public field is serialized like the properties.
         /// </summary>
         [DataMember]
-        public  BootConfigEmumerate BootInstance;
+        public  BootConfigEnumerate BootInstance;
         /// <summary>
         /// DataContractSerializer does not run this constructor when deserializing, so a received
         /// request keeps BootInstance null if the member is absent.
         /// </summary>
-        public BootChagneRequest()
+        public BootChangeRequest()
         {
-            this.BootInstance = new BootConfigEmumerate();
+            this.BootInstance = new BootConfigEnumerate();
         }
     }
 

@@ -160,16 +160,16 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         if (err.ErrorCode == 0)
                         {
                             GetCollectionName(returnValue);
-                            // GetCollectionName must fill collectionName before FillScheuleTask
+                            // GetCollectionName must fill collectionName before FillScheduleTask
                             // runs, because each row reads collectionName[i - 1]. Running it here
                             // keeps the collection lookups on the worker thread, and only the grid
                             // fill is marshalled to the UI thread.
-                            dgPSR.Invoke((MethodInvoker)(() => FillScheuleTask(returnValue)));
+                            dgPSR.Invoke((MethodInvoker)(() => FillScheduleTask(returnValue)));
                         }
                         else if (InvokeRequired)
                         {
                             string data = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> failed while getting DASH Schedule Task list for the site server <" + utils.SystemName + ">.";
-                            utils.LogToConsole(Eventss.Error, data);
+                            utils.LogToConsole(EventSeverity.Error, data);
                             dgPSR.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                             this.msg = utils.Localize("DASH_ScheduledTaskFailed") + err.ErrorMessage;
                             dgPSR.Invoke(new UpdateUIWithStringParameter(this.ShowMsg), msg);
@@ -239,7 +239,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             lblRes.Visible = true;
             utils.LogMessage(MessageType.Error, msg);
         }
-        private void FillScheuleTask(string[] response)
+        private void FillScheduleTask(string[] response)
         {
             // Element 0 of the response is the AMPSError header and each later element is one
             // task, so a length of 1 means the call succeeded with no tasks. The serial number
@@ -392,19 +392,19 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     delete = true;
                     // taskId is set on the dialog class before the dialog is constructed and
                     // shown.
-                    SchduleModifyMessage.taskId = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells["clmTaskNo"].Value);
-                    Form messageBox = new SchduleModifyMessage();
+                    ScheduleModifyMessage.taskId = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells["clmTaskNo"].Value);
+                    Form messageBox = new ScheduleModifyMessage();
                     messageBox.Text = utils.Localize("DASHScheduledTaskNo") + dgPSR.Rows[e.RowIndex].Cells[0].Value?.ToString();
                     messageBox.ShowDialog();
 
                     // The dialog reports a completed delete through the static deleted flag. The
                     // flag is reset after use so a later cancel is not read as a delete.
-                    if (SchduleModifyMessage.deleted)
+                    if (ScheduleModifyMessage.deleted)
                     {
                         dgPSR.Rows.RemoveAt(e.RowIndex);
                         dgPSR.Refresh();
                         dgPSR.Update();
-                        SchduleModifyMessage.deleted = false;
+                        ScheduleModifyMessage.deleted = false;
                         // After a row is removed, the rows are renumbered so that serial numbers
                         // stay 1..RowCount. SendDatatoChildForm looks a row up by serial number
                         // minus one.
@@ -590,24 +590,24 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (dgPSR.RowCount > 0 && dgPSR.Rows[e.RowIndex].Cells[e.ColumnIndex] == dgPSR.Rows[e.RowIndex].Cells[6]
                 && dgPSR.Rows[e.RowIndex].Cells[5].Value.ToString() != utils.Localize("DASHExpired"))
             {
-                SchduleModifyMessage.taskId = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells["clmTaskNo"].Value);
+                ScheduleModifyMessage.taskId = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells["clmTaskNo"].Value);
                 if (dgPSR.Rows[e.RowIndex].Cells[5].Value.ToString() == utils.Localize("DASHEnabled"))
                 {
                     DashScheduleTask.enableDisable = 0;
-                    Form messageBox = new SchduleModifyMessage();
+                    Form messageBox = new ScheduleModifyMessage();
                     messageBox.Text = utils.Localize("DASHScheduledTaskNo") + dgPSR.Rows[e.RowIndex].Cells[0].Value?.ToString();
                     messageBox.ShowDialog();
 
                     // okCancel 0 means the user cancelled. The pending edit is discarded and the
                     // row keeps its old status.
-                    if (SchduleModifyMessage.okCancel == 0)
+                    if (ScheduleModifyMessage.okCancel == 0)
                     {
                         dgPSR.CancelEdit();
                         return;
                     }
                     // Reset to 0 so that the next dialog starts out as cancelled unless the user
                     // confirms.
-                    SchduleModifyMessage.okCancel = 0;
+                    ScheduleModifyMessage.okCancel = 0;
 
                     // After confirmation the status text and the image are switched together, so
                     // the next click reads the new state.
@@ -617,16 +617,16 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 else if (dgPSR.Rows[e.RowIndex].Cells[5].Value.ToString() == utils.Localize("DASHDesabled"))
                 {
                     DashScheduleTask.enableDisable = 1;
-                    Form messageBox = new SchduleModifyMessage();
+                    Form messageBox = new ScheduleModifyMessage();
                     messageBox.Text = utils.Localize("DASHScheduledTaskNo") + dgPSR.Rows[e.RowIndex].Cells[0].Value?.ToString();
                     messageBox.ShowDialog();
 
-                    if (SchduleModifyMessage.okCancel == 0)
+                    if (ScheduleModifyMessage.okCancel == 0)
                     {
                         dgPSR.CancelEdit();
                         return;
                     }
-                    SchduleModifyMessage.okCancel = 0;
+                    ScheduleModifyMessage.okCancel = 0;
 
                     dgPSR.Rows[e.RowIndex].Cells[5].Value = utils.Localize("DASHEnabled");
                     dgPSR.Rows[e.RowIndex].Cells["clmEnable"].Value = Resources.enable;

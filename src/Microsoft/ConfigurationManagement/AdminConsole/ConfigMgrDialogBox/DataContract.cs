@@ -25,7 +25,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     }
 
     [DataContract]
-    class SupportedPowerStateResquest
+    class SupportedPowerStateRequest
     {
         [DataMember]
         public int ResourceID { get; set; }

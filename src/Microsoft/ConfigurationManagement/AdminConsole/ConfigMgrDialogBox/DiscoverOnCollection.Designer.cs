@@ -153,12 +153,12 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 if(successfullySent)
                 {
                     auditStatement = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Discover on the collection <" +  utils.SystemName + ">.";
-                    utils.LogToConsole(Eventss.Info, auditStatement);
+                    utils.LogToConsole(EventSeverity.Info, auditStatement);
                 }
                 else
                 {
                     auditStatement = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Discover failed on the collection <" +  utils.SystemName + ">.";
-                    utils.LogToConsole(Eventss.Info, auditStatement);
+                    utils.LogToConsole(EventSeverity.Info, auditStatement);
                 }
                 
                 groupBox1.Invoke(new UpdateUIWhenProcessingDone(HideImage));

@@ -168,52 +168,52 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// </summary>
         private void assignvalues(DiscoveryResponse res)
         {
-            string colan = ":   ";
+            string colon = ":   ";
             string na = utils.Localize("NA");
             lbldashcapable.Text     = utils.SystemName + " " + utils.Localize("DashCapable");
             if (res.DASHPort != null)
             {
                 // With 5060 as the port, the label reads ":   5060".
-                lbldashport2.Text       = colan + res.DASHPort.ToString();
+                lbldashport2.Text       = colon + res.DASHPort.ToString();
             }
             else
             {
-                lbldashport2.Text       = colan + na;
+                lbldashport2.Text       = colon + na;
             }
 
             if (res.DASHVersion != null)
             {
-                lbldashversion2.Text    = colan + res.DASHVersion;
+                lbldashversion2.Text    = colon + res.DASHVersion;
             }
             else
             {
-                lbldashversion2.Text    = colan + na;
+                lbldashversion2.Text    = colon + na;
             }
 
             if (res.ProductVendor != null)
             {
-                lblproductvendor2.Text  = colan + res.ProductVendor;
+                lblproductvendor2.Text  = colon + res.ProductVendor;
             }
             else
             {
-                lblproductvendor2.Text  = colan + na;
+                lblproductvendor2.Text  = colon + na;
             }
               if (res.ProductVersion != null)
             {
-            lblproductversion2.Text = colan + res.ProductVersion;
+            lblproductversion2.Text = colon + res.ProductVersion;
             }
             else
             {
-                lblproductversion2.Text = colan + na;
+                lblproductversion2.Text = colon + na;
             }
 
               if (res.ProtocolVersion != null)
             {
-            lblprotocolversion2.Text= colan + res.ProtocolVersion;
+            lblprotocolversion2.Text= colon + res.ProtocolVersion;
             }
             else
             {
-                lblprotocolversion2.Text = colan + na;
+                lblprotocolversion2.Text = colon + na;
             }
 
             // Security profiles are numbered from 1, so two profiles show as "1. x" and "2. y"; an
@@ -258,10 +258,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         JsonParser.JsonSerializable<DiscoveryRequest>.Serialize(req,ref param[1]);
 
                         string[] result = utils.RequestProvider(param);
-                        if (utils.IsQueryExcutedSuccessfully(result))
+                        if (utils.IsQueryExecutedSuccessfully(result))
                         {
                             string consoleLog = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Discover task on the device <" + utils.SystemName + ">.";
-                            utils.LogToConsole(Eventss.Info, consoleLog);
+                            utils.LogToConsole(EventSeverity.Info, consoleLog);
                             DiscoveryResponse obj = new DiscoveryResponse();
                             // The provider reply carries the response JSON in result[1].
                             JsonParser.JsonSerializable<DiscoveryResponse>.Deserialize(ref obj,result[1]);
@@ -290,7 +290,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 else
                 {
                     string consoleLog = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Discover task failed on the device <" + utils.SystemName + ">.";
-                    utils.LogToConsole(Eventss.Info, consoleLog);
+                    utils.LogToConsole(EventSeverity.Info, consoleLog);
                     // Only reached on the worker thread, so InvokeRequired is normally true; if it
                     // were false the failure message would never be shown.
                     if (InvokeRequired)

@@ -209,7 +209,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 string msg = "User <" + Environment.UserDomainName + "\\" + Environment.UserName +
                                                     "> initiated Discover task failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, msg);
+                utils.LogToConsole(EventSeverity.Info, msg);
                 if (InvokeRequired)
                 {
                     grpboxDiskWipe.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("unownDevice") + " " + utils.Localize("ConnectionFailError"));
@@ -467,7 +467,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 string msg = "User <" + Environment.UserDomainName + "\\" + Environment.UserName +
                                                     "> initiated Discover task failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, msg);
+                utils.LogToConsole(EventSeverity.Info, msg);
                 if (InvokeRequired)
                 {
                     grpboxDiskWipe.Invoke(new UpdateUIWithStringParameter(UpdateFailStatus), utils.Localize("unownDevice") + " " + utils.Localize("ConnectionFailError"));

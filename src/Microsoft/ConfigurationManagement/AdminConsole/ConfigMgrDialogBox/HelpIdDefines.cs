@@ -159,7 +159,7 @@ public enum HelpIdDefines
     /// Same numbers as Event under shorter names; CSCCMLog.Severity uses this one, so renaming
     /// members changes no stored number.
     /// </summary>
-    public enum Eventss
+    public enum EventSeverity
     {
         Info = 0,
         Warn = 1,

@@ -70,17 +70,17 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                         // The success test is left to utils, which also accepts a null response;
                         // the null case is handled in the else branch.
-                        if (utils.IsQueryExcutedSuccessfully(res))
+                        if (utils.IsQueryExecutedSuccessfully(res))
                         {
                             string logMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory on the device <" + utils.SystemName + ">.";
-                            utils.LogToConsole(Eventss.Info, logMsg);
+                            utils.LogToConsole(EventSeverity.Info, logMsg);
                             this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.HideImage));
                             this.gbInventory.Invoke(new UpdateUIWhenProcessingDone(this.ShowSuccessMsg));
                         }
                         else
                         {
                             string logwarningMsg = "User <" + Environment.UserDomainName + @"\" + Environment.UserName + ">" + " initiated inventory failed on the device <" + utils.SystemName + ">.";
-                            utils.LogToConsole(Eventss.Error, logwarningMsg);
+                            utils.LogToConsole(EventSeverity.Error, logwarningMsg);
 
                             if (res != null)
                             {

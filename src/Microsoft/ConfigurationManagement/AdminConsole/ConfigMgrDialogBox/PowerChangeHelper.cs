@@ -48,7 +48,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     }
 
     [DataContract]
-    public class SupportedPowerStateResquestCollection
+    public class SupportedPowerStateRequestCollection
     {
         [DataMember]
         public String CollectionId { get; set; }

@@ -214,7 +214,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 string[] answer = utils.RequestOneOfSiteServerProvider(ref userIsAuthorized, ref error);
                 // A reply counts only if it reports success and carries a JSON payload in the
                 // second slot; otherwise the next role is tried.
-                if (utils.IsQueryExcutedSuccessfully(answer) && answer.Length > 1)
+                if (utils.IsQueryExecutedSuccessfully(answer) && answer.Length > 1)
                 {
                     // The reply overwrites the request object, so Authorized comes from the
                     // server, not from the constructor default.

@@ -19,7 +19,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public string desc;
         public int rowNo;
         public int maxRowCount;
-        public bool firstTym = true;
+        public bool firstTime = true;
         public StatusMessageDetails smd;
 
         private Thread t;
@@ -89,7 +89,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     {
                         dgRecordLog.Invoke(new UpdateUIWithStringParameter(ShowMessage), utils.Localize("StrRecordLogOperationFailed"));
                     }
-                    else if (!utils.IsQueryExcutedSuccessfully(response))
+                    else if (!utils.IsQueryExecutedSuccessfully(response))
                     {
                         AMPSError error = new AMPSError();
                         JsonParser.JsonSerializable<AMPSError>.Deserialize(ref error, response[0]);
@@ -139,7 +139,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 smd.Close();
                 smd = null;
             }
-            firstTym = true;
+            firstTime = true;
             SendDataToChildForm(e.RowIndex);
             smd = new StatusMessageDetails(this);
             smd.Show();
@@ -163,7 +163,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             severity = Convert.ToString(cells["clmSeverity"].Value);
             time = Convert.ToString(cells["clmTime"].Value);
             desc = Convert.ToString(cells["clmDescription"].Value);
-            if (!firstTym && smd != null)
+            if (!firstTime && smd != null)
             {
                 smd.UpdateData(this);
             }

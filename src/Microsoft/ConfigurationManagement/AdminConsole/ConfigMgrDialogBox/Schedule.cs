@@ -136,11 +136,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private void LoadSavedChoices()
         {
             DateTime now = DateTime.Now;
-            bool saved = SaveSchedulingInfo.occurencePattern != -1;
+            bool saved = SaveSchedulingInfo.occurrencePattern != -1;
             dtStartDate.Value = saved ? SaveSchedulingInfo.startDateSelected : now.Date;
-            dtStartTime.Value = saved ? SaveSchedulingInfo.timSelected : now;
-            dtEndDate.Value = saved ? SaveSchedulingInfo.endDateselected : now.Date.AddDays(30);
-            new[] { rbOneTime, rbWeekly, rbMonthly, rbCustom }[Math.Max(0, SaveSchedulingInfo.occurencePattern)].Checked = true;
+            dtStartTime.Value = saved ? SaveSchedulingInfo.timeSelected : now;
+            dtEndDate.Value = saved ? SaveSchedulingInfo.endDateSelected : now.Date.AddDays(30);
+            new[] { rbOneTime, rbWeekly, rbMonthly, rbCustom }[Math.Max(0, SaveSchedulingInfo.occurrencePattern)].Checked = true;
             nudWeeks.Value = Math.Max(1, SaveSchedulingInfo.wRecur);
             foreach (int day in SaveSchedulingInfo.weekDays)
             {
@@ -185,9 +185,9 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             task.ScheduleDescription = utils.getScheduleDescFromStr(ScheduleString(start, end));
 
             SaveSchedulingInfo.startDateSelected = dtStartDate.Value.Date;
-            SaveSchedulingInfo.endDateselected = dtEndDate.Value.Date;
-            SaveSchedulingInfo.timSelected = dtStartTime.Value;
-            SaveSchedulingInfo.occurencePattern = task.Occurance;
+            SaveSchedulingInfo.endDateSelected = dtEndDate.Value.Date;
+            SaveSchedulingInfo.timeSelected = dtStartTime.Value;
+            SaveSchedulingInfo.occurrencePattern = task.Occurance;
             SaveSchedulingInfo.weekDays.Clear();
             SaveSchedulingInfo.weekDays.AddRange(task.WeekDays);
             SaveSchedulingInfo.wRecur = (int)nudWeeks.Value;

@@ -32,13 +32,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// Localizes every label and button before UpdateData fills in the fields; the value labels
         /// keep their localized placeholder text until ShowData runs on Load.
         /// </summary>
-        public ScheduleTaskDetails(DashScheduleTask schduleInfo)
+        public ScheduleTaskDetails(DashScheduleTask scheduleInfo)
         {
 
             InitializeComponent();
             utils.SetResourceManager();
             getResourceStrings();
-            UpdateData(schduleInfo);
+            UpdateData(scheduleInfo);
         }
 
         #endregion

@@ -106,7 +106,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             // Buttons are refreshed before the row changes, so they still reflect the old row
             // unless SendDataToChildForm calls back into UpdateData.
             EnableDisableNavigationButtons();
-            rl.firstTym = false;
+            rl.firstTime = false;
             // Hands the neighbouring row index to the record log, which is expected to push that
             // row back through UpdateData before showData runs.
             rl.SendDataToChildForm(rowno + 1);
@@ -123,7 +123,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private void btnPrevious_Click(object sender, EventArgs e)
         {
             EnableDisableNavigationButtons();
-            rl.firstTym = false;
+            rl.firstTime = false;
             rl.SendDataToChildForm(rowno - 1);
             showData();
         }

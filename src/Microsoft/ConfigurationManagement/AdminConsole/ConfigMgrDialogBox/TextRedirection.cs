@@ -13,10 +13,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 {
     public partial class TextRedirection : SmsCustomDialog
     {
-        private List<TextRedirectionEmumerate> TREnumerate = new List<TextRedirectionEmumerate>();
+        private List<TextRedirectionEnumerate> TREnumerate = new List<TextRedirectionEnumerate>();
         Thread[] threads = new Thread[2];
         Thread t = null;
-        TextRedirectionEmumerate RedirectEnumerate;
+        TextRedirectionEnumerate RedirectEnumerate;
         Tuple<int, int, string> responseTextRedirection;
         Tuple<int, int, string> responseAuthorization;
         DialogResult result;
@@ -335,10 +335,10 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// </summary>
         private void InitializeTextRedirection(string[] response)
         {
-            RedirectEnumerate = new TextRedirectionEmumerate();
+            RedirectEnumerate = new TextRedirectionEnumerate();
             for (int i = 1; i < response.Length; i++)
             {
-                JsonParser.JsonSerializable<TextRedirectionEmumerate>.Deserialize(ref RedirectEnumerate, response[i]);
+                JsonParser.JsonSerializable<TextRedirectionEnumerate>.Deserialize(ref RedirectEnumerate, response[i]);
                 TREnumerate.Add(RedirectEnumerate);
             }
         }
@@ -605,7 +605,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                         string simpleMessage = "User <" + Environment.UserDomainName + "\\"
                     + Environment.UserName + "> initiated text redirection session failed on the device <"
                     + utils.SystemName + ">.";
-                        utils.LogToConsole(Eventss.Error, simpleMessage);
+                        utils.LogToConsole(EventSeverity.Error, simpleMessage);
                         grpboxTxtRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                         lblSysName.Invoke(new UpdateUIWhenProcessingDone(makeControlsInvisible));
                         grpboxTxtRedirection.Invoke(new UpdateUIWhileProcessing(EnableCancel));
@@ -622,7 +622,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     {
                         string simpleMessage = "User <" + Environment.UserDomainName + "\\"
                     + Environment.UserName + "> initiated text redirection session on the device <" + utils.SystemName + ">.";
-                        utils.LogToConsole(Eventss.Info, simpleMessage);
+                        utils.LogToConsole(EventSeverity.Info, simpleMessage);
                         this.Invoke(new UpdateUIWhenProcessingDone(CloseForm));
                     }
                 }

@@ -281,7 +281,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 // Written to the console log, separately from the dialog's own log file.
                 string strLog = "User <" + Environment.UserDomainName + "\\" + Environment.UserName + "> initiated Discover task failed on the device <" + utils.SystemName + ">.";
-                utils.LogToConsole(Eventss.Info, strLog);
+                utils.LogToConsole(EventSeverity.Info, strLog);
 
                 if (this.InvokeRequired == true)
                 {

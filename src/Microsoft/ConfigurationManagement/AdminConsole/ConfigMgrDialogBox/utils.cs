@@ -300,7 +300,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// Response[0] must be a JSON error object, and an ErrorCode of 0 means success. A null
         /// Response gives false, and an empty array throws.
         /// </summary>
-        public static bool IsQueryExcutedSuccessfully(string[] Response)
+        public static bool IsQueryExecutedSuccessfully(string[] Response)
 
         {
 
@@ -806,7 +806,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                     utils.LogMessage(MessageType.Info, logmsg);
 
-                    if (connectionError == 0 && IsQueryExcutedSuccessfully(Response))
+                    if (connectionError == 0 && IsQueryExecutedSuccessfully(Response))
 
                         result = true;
 
@@ -1179,7 +1179,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
             string TopSiteServerName = getConsoleServerName(pageData);
 
-            List<string> sitegServerList = new List<string>();
+            List<string> siteServerList = new List<string>();
 
             try
 
@@ -1205,7 +1205,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
                         siteServerName = s["ServerName"].StringValue;
 
-                        sitegServerList.Add(siteServerName);
+                        siteServerList.Add(siteServerName);
 
                     }
 
@@ -1227,13 +1227,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-            if (sitegServerList.Count == 0)
+            if (siteServerList.Count == 0)
 
-                sitegServerList.Add(TopSiteServerName);
+                siteServerList.Add(TopSiteServerName);
 
 
 
-            return sitegServerList;
+            return siteServerList;
 
         }
 
@@ -2931,7 +2931,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// Request[1], then logs it locally. Only Info is logged as Info; every other severity is
         /// logged as Error.
         /// </summary>
-        public static void LogToConsole(Eventss eve, string message)
+        public static void LogToConsole(EventSeverity eve, string message)
         {
             const string CMD_SEND_SERVER_LOG = "Log-SCCMStatus";
             
@@ -2955,7 +2955,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
 
 
-            if (eve == Eventss.Info)
+            if (eve == EventSeverity.Info)
 
                 LogMessage(MessageType.Info, message);
 

@@ -9,7 +9,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     /// enableDisable 0 disable, 1 enable) and on OK sends it to the provider. The caller sets
     /// taskId before showing it and reads okCancel (1 when a change was made) and deleted.
     /// </summary>
-    public class SchduleModifyMessage : Form
+    public class ScheduleModifyMessage : Form
     {
         public static int taskId;
         public static int okCancel;
@@ -21,7 +21,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private readonly Button btnOK = new Button { Name = "btnOK", Location = new Point(192, 100), Size = new Size(85, 27) };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Location = new Point(287, 100), Size = new Size(85, 27), DialogResult = DialogResult.Cancel };
 
-        public SchduleModifyMessage()
+        public ScheduleModifyMessage()
         {
             utils.SetResourceManager();
             // Read once: a later enable or disable must not be taken for this delete.
@@ -52,7 +52,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             {
                 lblError.Text = utils.Localize("DASH_ScheduledTask") + " " + utils.Localize("ConnectionFailError");
             }
-            else if (!utils.IsQueryExcutedSuccessfully(response))
+            else if (!utils.IsQueryExecutedSuccessfully(response))
             {
                 AMPSError error = new AMPSError();
                 JsonParser.JsonSerializable<AMPSError>.Deserialize(ref error, response[0]);

@@ -7,7 +7,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
     /// name.
     /// </summary>
     [DataContract]
-    public class TextRedirectionEmumerate
+    public class TextRedirectionEnumerate
     {
         [DataMember]
         public uint RedirectionInstance
