@@ -36,13 +36,8 @@ namespace JsonParser
             {
                 {
                    
-                    MemoryStream outPutMemoryStream = new MemoryStream();
                     DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(T));
                     jsonSerializer.WriteObject(fOut, serializableObject);
-
-                    byte[] outPutByte = outPutMemoryStream.ToArray();
-
-                    fOut.Write(outPutByte, 0, outPutByte.Length);
                 }
             }
         }

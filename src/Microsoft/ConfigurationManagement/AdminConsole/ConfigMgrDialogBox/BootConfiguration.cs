@@ -971,11 +971,11 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 {
                     if (cfglist[i].BootConfigName.Equals(existingBootConfigInstanceName))
                     {
-                        bool isDefaultChecked = IsDefault.Checked ? true : false;
+                        bool isDefaultChecked = IsDefault.Checked;
                         // The "Yes" text is written by FillBootDetails and
                         // changeResourceForDevices, so this comparison has to match those
                         // literals.
-                        bool isCurrentChecked = IsCurrent_label.Text.Trim() == "Yes" ? true : false;
+                        bool isCurrentChecked = IsCurrent_label.Text.Trim() == "Yes";
                         int isnextSelected = 0;
                         if (!IsNext.Enabled && !IsNextSingle.Enabled)
                         {

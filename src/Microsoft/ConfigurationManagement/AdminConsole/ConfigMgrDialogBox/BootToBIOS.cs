@@ -183,7 +183,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                  threads[1] = new Thread(() => {
                     // checkAuth is a captured local that the lambda passes by ref, so its value is
                     // final only after threads[1] has been joined.
-                    responseAuthorization = QueryAuthorization(ref checkAuth) ; ;
+                    responseAuthorization = QueryAuthorization(ref checkAuth);
                 });
 
                 threads[0].Start();
@@ -750,7 +750,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     else
                     {
                         string host = kvmRedirection.Hostname.ToString();
-                        string cmdargs = string.Empty; ;
+                        string cmdargs = string.Empty;
 
                         if (!IPPresent)
                             cmdargs = String.Format("-h {0}", QuoteArgument(host));
@@ -900,7 +900,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 }
             }
 
-            return (ACMSConfiguration.CloudEnable == 0) ? false : true;
+            return ACMSConfiguration.CloudEnable != 0;
         }
 
         /// <summary>

@@ -314,8 +314,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         private Tuple<int, int, string> QueryAuthorization(ref bool checkAuth)
         {
-            int ret = 0;
-            ret = RBACheck.IsUserAuthorisedForOOB(ref checkAuth);
+            int ret = RBACheck.IsUserAuthorisedForOOB(ref checkAuth);
             return Tuple.Create(ret, 0, "");
         }
 
