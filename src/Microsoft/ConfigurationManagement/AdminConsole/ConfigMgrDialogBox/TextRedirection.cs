@@ -657,14 +657,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         /// </summary>
         private string[] sendTextRedirectionCommand(string textRedirectionCommand, UInt32 resourceID, UInt32 instanceNo)
         {
-            string[] Response = new string[2];
-            Response[0] = textRedirectionCommand;
+            string[] request = new string[2];
+            request[0] = textRedirectionCommand;
             TextRedirectionRequest TextRedirectionObject = new TextRedirectionRequest();
             TextRedirectionObject.ResourceID = resourceID;
             TextRedirectionObject.RedirectionInstance = instanceNo;
-            JsonParser.JsonSerializable<TextRedirectionRequest>.Serialize(TextRedirectionObject, ref Response[1]);
+            JsonParser.JsonSerializable<TextRedirectionRequest>.Serialize(TextRedirectionObject, ref request[1]);
 
-            return utils.RequestProvider(Response);
+            return utils.RequestProvider(request);
         }
 
         private void HideImage()
