@@ -24,7 +24,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         private Address RedirectEnumerate = null;
         private IPInterface IPEnumerate = null;
         private Thread[] threads = new Thread[2];
-        private Tuple<int, int, string> responseKVmRedirection;
+        private Tuple<int, int, string> responseKVMRedirection;
         private Tuple<int, int, string> responseAuthorization;
         private DialogResult result;
         private uint instanceNo;
@@ -177,7 +177,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                 // Each lambda writes its own field. The fields are safe to read only after both
                 // Joins.
                 threads[0] = new Thread(() => {
-                    responseKVmRedirection = QueryKVMRedirection();
+                    responseKVMRedirection = QueryKVMRedirection();
                 });
 
                  threads[1] = new Thread(() => {
@@ -199,7 +199,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                  
 
                 //If there is a connection error
-                if (responseKVmRedirection.Item1 == -1)
+                if (responseKVMRedirection.Item1 == -1)
                 {
                     
                         if (this.InvokeRequired)
@@ -213,7 +213,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     
                 }
                 //Response is null
-                else if (responseKVmRedirection.Item1 == -2)
+                else if (responseKVMRedirection.Item1 == -2)
                 {
                    
                         if (this.InvokeRequired)
@@ -225,20 +225,20 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
                     
                 }
                 //Query Failed
-                else if (responseKVmRedirection.Item2 != 0)
+                else if (responseKVMRedirection.Item2 != 0)
                 {
                       if (this.InvokeRequired)
                       {
                             grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(HideImage));
                          grpboxKVMRedirection.Invoke(new UpdateUIWhenProcessingDone(makeControlsInvisible));
-                         grpboxKVMRedirection.Invoke(new ShowTRStatus(ShowError), utils.Localize("StrKVMRedirectionFailed")+ " " + responseKVmRedirection.Item3);
+                         grpboxKVMRedirection.Invoke(new ShowTRStatus(ShowError), utils.Localize("StrKVMRedirectionFailed")+ " " + responseKVMRedirection.Item3);
                          grpboxKVMRedirection.Invoke(new UpdateUIWhileProcessing(DisableButtons));
 
                      }
                  }
 
                 //Query sucess
-                else if (responseKVmRedirection.Item2 == 0)
+                else if (responseKVMRedirection.Item2 == 0)
                 {
 
                     // The device list has already been placed in the combo by QueryKVMRedirection
