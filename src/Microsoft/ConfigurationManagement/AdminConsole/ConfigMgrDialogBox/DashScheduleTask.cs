@@ -20,7 +20,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public string nextRun;
         public string desc;
         public string status;
-        public int num;
+        public int shownSerialNo;
         public int maxRows;
         string msg;
         public ScheduleTaskDetails taskDetails;
@@ -429,8 +429,8 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             // Any open details window is closed first, so at most one is open at a time.
             if (e.RowIndex != -1 && e.ColumnIndex != -1 && taskDetails == null)
             {
-                num = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells[0].Value);
-                SendDatatoChildForm(num);
+                shownSerialNo = Convert.ToInt32(dgPSR.Rows[e.RowIndex].Cells[0].Value);
+                SendDatatoChildForm(shownSerialNo);
 
                 taskDetails = new ScheduleTaskDetails(this);
                 taskDetails.ShowInTaskbar = true;
@@ -445,7 +445,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
             if (serialNo >= 1 && serialNo <= dgPSR.RowCount)
             {
                 maxRows = dgPSR.RowCount;
-                num = Convert.ToInt32(dgPSR.Rows[serialNo - 1].Cells["clmSlNo"].Value);
+                shownSerialNo = Convert.ToInt32(dgPSR.Rows[serialNo - 1].Cells["clmSlNo"].Value);
                 colName = dgPSR.Rows[serialNo - 1].Cells["clmCollectionName"].Value.ToString();
                 taskName = dgPSR.Rows[serialNo - 1].Cells["clmTask"].Value.ToString();
                 desc = dgPSR.Rows[serialNo - 1].Cells["clmDescription"].Value.ToString();

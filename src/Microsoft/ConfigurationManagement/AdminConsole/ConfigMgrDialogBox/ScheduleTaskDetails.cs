@@ -13,7 +13,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         string nextRun;
         string desc;
         string task;
-        int num;
+        int shownSerialNo;
 
         #endregion
         #region Constructor
@@ -51,7 +51,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         public void UpdateData(DashScheduleTask scheduleInfo)
         {
             scheduleData = scheduleInfo;
-            num = scheduleData.num;
+            shownSerialNo = scheduleData.shownSerialNo;
             colName = scheduleData.colName;
             task = scheduleData.taskName;
             status = scheduleData.status;
@@ -99,19 +99,19 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
 
         /// <summary>
-        /// num is the 1-based serial number of the shown task, so Previous is disabled on the first
-        /// row and Next on row maxRows.
+        /// shownSerialNo is the 1-based serial number of the shown task, so Previous is disabled on
+        /// the first row and Next on row maxRows.
         /// </summary>
         void NavigationButtons()
         {
-            if (num == 1)
+            if (shownSerialNo == 1)
             {
                 btnPrevious.Enabled = false;
             }
             else
                 btnPrevious.Enabled = true;
 
-            if (num == scheduleData.maxRows)
+            if (shownSerialNo == scheduleData.maxRows)
             {
                 btnNext.Enabled = false;
             }
@@ -120,13 +120,13 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         }
         private void btnNext_Click(object sender, EventArgs e)
         {
-            // The button states are set from the current num, before SendDatatoChildForm moves to
-            // the neighbouring row.
+            // The button states are set from the current shownSerialNo, before SendDatatoChildForm
+            // moves to the neighbouring row.
             NavigationButtons();
             scheduleData.firstTime = false;
-            // SendDatatoChildForm receives num + 1, one past the shown row; the Previous handler
-            // passes num - 1 the same way.
-            scheduleData.SendDatatoChildForm(num + 1);
+            // SendDatatoChildForm receives shownSerialNo + 1, one past the shown row; the Previous
+            // handler passes shownSerialNo - 1 the same way.
+            scheduleData.SendDatatoChildForm(shownSerialNo + 1);
             // ShowData copies the fields that UpdateData last stored into the labels and the
             // description box.
             ShowData();
@@ -152,7 +152,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
 
         private void ShowData()
         {
-            lblSNValue.Text = num.ToString();
+            lblSNValue.Text = shownSerialNo.ToString();
             lblCollNameValue.Text = colName;
             lblTaskNameValue.Text = task;
             lblStatusValue.Text = status;
@@ -164,7 +164,7 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.ConfigMgrDialogBox
         {
             NavigationButtons();
             scheduleData.firstTime = false;
-            scheduleData.SendDatatoChildForm(num - 1);
+            scheduleData.SendDatatoChildForm(shownSerialNo - 1);
             ShowData();
         }
 
